@@ -1,0 +1,11 @@
+using System;
+using LorlaLio.BF2.Server.RCON;
+using LorlaLio.BF2.Server.Exceptions;
+
+namespace LorlaLio.BF2.Server
+{
+    public interface ICustom
+    {
+        String ExecCommand(String Token, String Command);
+    }
+}

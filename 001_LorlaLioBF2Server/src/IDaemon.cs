@@ -1,0 +1,15 @@
+using System;
+using System.Data;
+using LorlaLio.BF2.Server.Data;
+using LorlaLio.BF2.Server.Exceptions;
+
+namespace LorlaLio.BF2.Server
+{
+    public interface IDaemon
+    {
+        dsdDaemonInfo GetDaemonInfo(String Token);
+        void SetDaemonInfo(String Token, DataSet dsDaemonInfo);
+        void Restart(String Token);
+        void RestoreProfiles(String Token);
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Data;
+using LorlaLio.BF2.Server.Util;
+using LorlaLio.BF2.Server.Data;
+using LorlaLio.BF2.Server.Globals;
+using Path = System.IO.Path;
+
+namespace LorlaLio.BF2.Server
+{
+   public class Daemon : MarshalByRefObject, IDaemon
+   {
+      #region GetDaemonInfo
+      public Data.dsdDaemonInfo GetDaemonInfo(string Token)
+      {
+         Sessions.CheckSession(Token,new string[] {"r_Administrator","r_Everyone","r_DaemonOptions"});
+
+         Data.dsdDaemonInfo dsDaemonInfo=new dsdDaemonInfo();
+
+         dsDaemonInfo.ReadXml(LorlaLio.BF2.Server.Util.Path.RootPath+"config.xml");
+
+         return dsDaemonInfo;
+      }
+      #endregion
+      
+      #region Restart
+      public void Restart(string Token)
+      {
+         Sessions.CheckSession(Token,new string[] {"r_Administrator","r_DaemonOptions"});
+      
+         Log.WriteLog(Token,String.Format("Daemon Restart"));
+
+         throw new ApplicationException("Not implemented");
+      }
+      #endregion
+      
+      #region SetDaemonInfo
+      public void SetDaemonInfo(string Token,DataSet dsDaemonInfoUT)
+      {
+         Data.dsdDaemonInfo dsDaemonInfo=new Server.Data.dsdDaemonInfo();
+         dsDaemonInfo.Merge(dsDaemonInfoUT);
+
+         Sessions.CheckSession(Token,new string[] {"r_Administrator","r_DaemonOptions"});
+
+         throw new ApplicationException("You must change these settings from the server.");
+      }
+      #endregion
+      
+      #region RestoreProfiles
+
+      public void RestoreProfiles(string Token)
+      {
+         // Delete all profiles
+         Profile.DeleteAllProfiles();
+
+         // Create and save new default profile
+         DataSet dsGameInfo=new DataSet();
+         dsGameInfo=Profile.GenerateDefaultProfile(Settings.BF2ServerFolder + "mods" + Path.DirectorySeparatorChar + Settings.CurrentModName + Path.DirectorySeparatorChar + "settings" + Path.DirectorySeparatorChar);
+         Profile.SaveProfile("default",dsGameInfo);
+
+         // Boot up with default profile
+         Settings.StartupProfileName="default";
+
+         Log.WriteLog(Token,"default.profile Restored",103);
+      }
+      #endregion
+   }
+}
