@@ -3,7 +3,6 @@ using System.Security.Cryptography;
 using LorlaLio.BF2.Server.Util;
 using LorlaLio.BF2.Server.RCON;
 using LorlaLio.BF2.Server.Data;
-using LorlaLio.BF2.Server.Exceptions;
 
 namespace LorlaLio.BF2.Server
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using LorlaLio.BF2.Server.Exceptions;
 using LorlaLio.BF2.Server.Data;
 
 namespace LorlaLio.BF2.Server

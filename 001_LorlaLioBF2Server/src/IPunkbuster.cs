@@ -1,6 +1,5 @@
 using System;
 using LorlaLio.BF2.Server.RCON;
-using LorlaLio.BF2.Server.Exceptions;
 
 namespace LorlaLio.BF2.Server
 {

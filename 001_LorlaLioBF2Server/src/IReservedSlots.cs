@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography;
 using LorlaLio.BF2.Server.Util;
-using LorlaLio.BF2.Server.Exceptions;
 
 namespace LorlaLio.BF2.Server
 {

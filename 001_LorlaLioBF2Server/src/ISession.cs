@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 using System.Data;
 using LorlaLio.BF2.Server.Util;
-using LorlaLio.BF2.Server.Exceptions;
 using LorlaLio.BF2.Server.Data;
 
 namespace LorlaLio.BF2.Server

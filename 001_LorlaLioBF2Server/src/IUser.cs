@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography;
 using LorlaLio.BF2.Server.Util;
-using LorlaLio.BF2.Server.Exceptions;
 using System.Data.SqlClient;
 using System.Data;
 using LorlaLio.BF2.Server.Data;

@@ -1,7 +1,6 @@
 using LorlaLio.BF2.Server;
 using LorlaLio.BF2.Server.RCON;
 using LorlaLio.BF2.Server.Data;
-using LorlaLio.BF2.Server.Remote;
 
 namespace LorlaLio.BF2.Server.Local
 {
