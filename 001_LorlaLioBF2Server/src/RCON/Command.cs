@@ -426,7 +426,7 @@ namespace LorlaLio.BF2.Server.RCON
 		/// <returns></returns>
 		public int GetDefaultNumberOfTickets(int TeamNumber)
 		{
-			try { return Convert.ToInt32(_rc.SendCommand(String.Format("exec gameLogic.getDefaultNumberOfTickers {0}", TeamNumber))); }
+			try { return Convert.ToInt32(_rc.SendCommand(String.Format("exec gameLogic.getDefaultNumberOfTickets {0}", TeamNumber))); }
 			catch { return -1; }
 		}
 
@@ -1045,7 +1045,7 @@ namespace LorlaLio.BF2.Server.RCON
 		/// <returns>True or False based on the setting.</returns>
 		public bool GetGodModeStatus()
 		{
-			return Convert.ToBoolean(_rc.SendCommand("exec gameLogic.godMode"));
+			return Convert.ToInt32(_rc.SendCommand("exec gameLogic.godMode")) != 0;
 		}
 
 		/// <summary>

@@ -57,14 +57,11 @@ namespace LorlaLio.BF2.Server.Util
 			if(!File.Exists(filename))
 				return string.Format("Profile {0} does not exist.", ProfileName);
 
-			DataSet profile = new DataSet("Profile");
+			DataSet profile;
 			try
 			{
-				XmlReaderSettings settings = new XmlReaderSettings();
-				settings.DtdProcessing = DtdProcessing.Prohibit;
-				settings.XmlResolver = null;
-				using(XmlReader reader = XmlReader.Create(filename, settings))
-					profile.ReadXml(reader);
+				//Read by column name, as a saved running profile lacks some columns
+				profile = GetProfile(ProfileName);
 			}
 			catch
 			{
