@@ -41,7 +41,7 @@ class Server:
         self.config = opts.get('config') or os.path.join(self.settings_dir, 'serversettings.con')
         self.maplist_file = opts.get('maplist') or os.path.join(self.settings_dir, 'maplist.con')
         self.pb_dir = os.path.join(opts.get('pbpath') or os.path.join(ROOT, 'pb'), 'svss')
-        self.mm = dict(read_con(os.path.join(self.settings_dir, 'modmanager.con')))
+        self.mm = dict(read_con(os.path.join(os.path.dirname(self.config), 'modmanager.con')))
         self.sv = {k.lower()[3:]: v for k, v in read_con(self.config) if k.lower().startswith('sv.')}
         self.scores = {k.lower()[13:]: v for k, v in read_con(os.path.join(self.settings_dir, 'scoremanagersetup.con'))
                        if k.lower().startswith('scoremanager.set')}

@@ -4,7 +4,7 @@ using System.IO;
 using LorlaLio.BF2.Server.Util;
 using Xunit;
 
-namespace LorlaLio.BF2.Server.Tests
+namespace Tests
 {
 	public class ProfileTests
 	{

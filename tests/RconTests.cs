@@ -2,10 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using LorlaLio.BF2.Server.Data;
+using LorlaLio.BF2.Server;
 using LorlaLio.BF2.Server.RCON;
 using Xunit;
 
-namespace LorlaLio.BF2.Server.Tests
+namespace Tests
 {
 	public class RconTests : IDisposable
 	{
@@ -40,7 +41,7 @@ namespace LorlaLio.BF2.Server.Tests
 		[Fact]
 		public void GameInfoIsReadAndSetBack()
 		{
-			Local.Game game = new Local.Game(_con);
+			LorlaLio.BF2.Server.Local.Game game = new LorlaLio.BF2.Server.Local.Game(_con);
 			dsdGameInfo gi = game.GetGameInfo("");
 			Assert.Equal("Stand-in Server", gi.GameInfo[0].ServerName);
 			Assert.Equal(30, gi.GameInfo[0].TimeLimit);
@@ -63,7 +64,7 @@ namespace LorlaLio.BF2.Server.Tests
 		[Fact]
 		public void ServerInfoSnapshotAndPause()
 		{
-			Local.Server server = new Local.Server(_con);
+			LorlaLio.BF2.Server.Local.Server server = new LorlaLio.BF2.Server.Local.Server(_con);
 			dsdServerInfo si = server.GetServerInfo("");
 			Assert.Equal(16567, si.ServerInfo[0].GamePort);
 			Assert.Equal("127.0.0.1", si.ServerInfo[0].GameIP);
@@ -84,13 +85,13 @@ namespace LorlaLio.BF2.Server.Tests
 		[Fact]
 		public void ScoresAndVoipAreReadAndSetBack()
 		{
-			Local.Scoring scoring = new Local.Scoring(_con);
+			LorlaLio.BF2.Server.Local.Scoring scoring = new LorlaLio.BF2.Server.Local.Scoring(_con);
 			dsdScoreInfo sc = scoring.GetScoreInfo("");
 			sc.ScoreInfo[0].Kill = 7;
 			scoring.SetScoreInfo("", sc);
 			Assert.Equal(7, scoring.GetScoreInfo("").ScoreInfo[0].Kill);
 
-			Local.VOIP voip = new Local.VOIP(_con);
+			LorlaLio.BF2.Server.Local.VOIP voip = new LorlaLio.BF2.Server.Local.VOIP(_con);
 			dsdVOIP v = voip.GetVOIPInfo("");
 			Assert.Equal(55125, v.VOIPInfo[0].ServerPort);
 			v.VOIPInfo[0].Quality = 5;
@@ -116,7 +117,7 @@ namespace LorlaLio.BF2.Server.Tests
 		public void PlayersAreListedKickedSwitchedAndBanned()
 		{
 			_game.Players(GameFolder.Player(1, "Alpha", 1, "hash1"), GameFolder.Player(2, "Bravo", 2, "hash2"), GameFolder.Player(3, "Charlie", 1, "hash3"));
-			Local.Player player = new Local.Player(_con);
+			LorlaLio.BF2.Server.Local.Player player = new LorlaLio.BF2.Server.Local.Player(_con);
 			dsdPlayerList pl = player.GetPlayerList("");
 			Assert.Equal(3, pl.PlayerList.Count);
 			Assert.Equal("Bravo", pl.PlayerList[1].Name);
@@ -140,23 +141,23 @@ namespace LorlaLio.BF2.Server.Tests
 		[Fact]
 		public void ChatBuffersAdminsAndCustomCommands()
 		{
-			Local.Chat chat = new Local.Chat(_con);
-			new Local.Game(_con).Say("", "round starts");
+			LorlaLio.BF2.Server.Local.Chat chat = new LorlaLio.BF2.Server.Local.Chat(_con);
+			new LorlaLio.BF2.Server.Local.Game(_con).Say("", "round starts");
 			chat.SendAdminChat("", "Boss", "admins only");
 			string[] server = chat.GetServerChatBuffer("");
 			Assert.Equal("round starts", server[0].Split('\t')[5]);
 			Assert.Equal("admins only", server[1].Split('\t')[5]);
 			File.WriteAllText(_game.Folder + "chat.txt", "1\tAlpha\t1\tGlobal\t10:00\thello all\n");
 			Assert.Equal("Alpha", chat.GetClientChatBuffer("")[0].Split('\t')[1]);
-			new Local.Session(_con).Login("Boss", "", "");
+			new LorlaLio.BF2.Server.Local.Session(_con).Login("Boss", "", "");
 			Assert.Contains("Boss", chat.GetAdminList(""));
-			Assert.Equal("32", new Local.Custom(_con).ExecCommand("", "exec sv.maxPlayers"));
+			Assert.Equal("32", new LorlaLio.BF2.Server.Local.Custom(_con).ExecCommand("", "exec sv.maxPlayers"));
 		}
 
 		[Fact]
 		public void RunningProfileIsSavedAndLoaded()
 		{
-			Local.Profile profile = new Local.Profile(_con);
+			LorlaLio.BF2.Server.Local.Profile profile = new LorlaLio.BF2.Server.Local.Profile(_con);
 			string name = "r" + Guid.NewGuid().ToString("N");
 			profile.SaveRunningAsProfile("", name, false);
 			Assert.Equal("Stand-in Server", profile.GetProfile("", name).Tables["GameInfo"].Rows[0]["ServerName"]);

@@ -1,13 +1,15 @@
 using System;
 using System.Diagnostics;
+using Process = System.Diagnostics.Process;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using LorlaLio.BF2.Server;
 using LorlaLio.BF2.Server.RCON;
 
-namespace LorlaLio.BF2.Server.Tests
+namespace Tests
 {
 	/// <summary>
 	/// A copy of the stand-in game folder (stubs/) in a temporary folder, its console on a free loopback port.
@@ -30,13 +32,17 @@ namespace LorlaLio.BF2.Server.Tests
 			File.WriteAllText(mm, File.ReadAllText(mm).Replace("rconPort 4711", "rconPort " + Port));
 		}
 
+		static readonly Random _random = new Random();
+
+		/// <summary>A free loopback port below 32768, as the daemon takes a port number as a short.</summary>
 		public static int FreePort()
 		{
-			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return port;
+			while(true)
+			{
+				int port;
+				lock(_random) port = _random.Next(20000, 32000);
+				if(!Answers(port)) return port;
+			}
 		}
 
 		/// <summary>Starts the stand-in game server and waits until its console answers.</summary>

@@ -34,18 +34,18 @@ namespace LorlaLio.BF2.Server
                 Token,
                 "r_Administrator",
                 "r_EditAutoAdminSettings");
-            Log.WriteLog(Token, String.Format("Auto admin info saved"));
+            Globals.Log.WriteLog(Token, String.Format("Auto admin info saved"));
 
             if (Convert.ToBoolean(dsAA.AutoAdmin.Rows[0]["TKPunishEnabled"]))
             {
-                Log.WriteLog("", "------------------------------------------------------------");
-                Log.WriteLog("", "****** 2142cc's TK Punish is Enabled. 2142cc will set  ******");
-                Log.WriteLog("", "****** BF2's TK Punish setting to Enabled and set the ******");
-                Log.WriteLog("", "****** threshold to 50. This is done to prevent BF2142   ******");
-                Log.WriteLog("", "****** from kicking/banning users and allow the 2142cc ******");
-                Log.WriteLog("", "****** Daemon to perform the kicks/bans instead. This ******");
-                Log.WriteLog("", "****** will also allow recording of extra ban info.   ******");
-                Log.WriteLog("", "------------------------------------------------------------");
+                Globals.Log.WriteLog("", "------------------------------------------------------------");
+                Globals.Log.WriteLog("", "****** 2142cc's TK Punish is Enabled. 2142cc will set  ******");
+                Globals.Log.WriteLog("", "****** BF2's TK Punish setting to Enabled and set the ******");
+                Globals.Log.WriteLog("", "****** threshold to 50. This is done to prevent BF2142   ******");
+                Globals.Log.WriteLog("", "****** from kicking/banning users and allow the 2142cc ******");
+                Globals.Log.WriteLog("", "****** Daemon to perform the kicks/bans instead. This ******");
+                Globals.Log.WriteLog("", "****** will also allow recording of extra ban info.   ******");
+                Globals.Log.WriteLog("", "------------------------------------------------------------");
                 if (Globals.ProcessManager.IsRunning())
                 {
                     LorlaLio.BF2.Server.Globals.RCON.Cmd.ExecCommand("exec sv.tkPunishEnabled 1");
@@ -61,12 +61,12 @@ namespace LorlaLio.BF2.Server
                 string TKsToKick = "0";
                 string TK2Int = "0";
 
-                Log.WriteLog("", "------------------------------------------------------------");
-                Log.WriteLog("", "****** 2142cc's TK Punish is Disabled. 2142cc will      ******");
-                Log.WriteLog("", "****** attempt to restore BF2's TK Punish settings    ******");
-                Log.WriteLog("", "****** from the profile the BF2142 server was started    ******");
-                Log.WriteLog("", "****** with.                                          ******");
-                Log.WriteLog("", "------------------------------------------------------------");
+                Globals.Log.WriteLog("", "------------------------------------------------------------");
+                Globals.Log.WriteLog("", "****** 2142cc's TK Punish is Disabled. 2142cc will      ******");
+                Globals.Log.WriteLog("", "****** attempt to restore BF2's TK Punish settings    ******");
+                Globals.Log.WriteLog("", "****** from the profile the BF2142 server was started    ******");
+                Globals.Log.WriteLog("", "****** with.                                          ******");
+                Globals.Log.WriteLog("", "------------------------------------------------------------");
                 if (Globals.ProcessManager.IsRunning())
                 {
                     dsProfile = Util.Profile.GetProfile(Globals.Settings.StartupProfileName);

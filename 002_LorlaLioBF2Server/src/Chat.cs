@@ -1,7 +1,6 @@
 using System;
 using LorlaLio.BF2.Server.Globals;
 using LorlaLio.BF2.Server.Data;
-using LorlaLio.BF2.Server.Interface;
 
 namespace LorlaLio.BF2.Server
 {
@@ -43,7 +42,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Everyone");
 
-			Log.WriteLog(Token, string.Format("Server Chat Sent: {0}", ChatMessage));
+			Globals.Log.WriteLog(Token, string.Format("Server Chat Sent: {0}", ChatMessage));
 
 			Sessions.GetUserCommand(Token).SendServerChat(ChatMessage);
 		}
@@ -58,7 +57,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Everyone");
 
-			Log.WriteLog(Token, string.Format("Admin Chat ({0}): {1}", AdminName, ChatMessage));
+			Globals.Log.WriteLog(Token, string.Format("Admin Chat ({0}): {1}", AdminName, ChatMessage));
 
 			Sessions.GetUserCommand(Token).SendAdminChat(AdminName, ChatMessage);
 		}
@@ -84,7 +83,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Everyone");
 
-			Log.WriteLog(Token, string.Format("Admin Name Set To: {0}", AdminName));
+			Globals.Log.WriteLog(Token, string.Format("Admin Name Set To: {0}", AdminName));
 
 			Sessions.GetUserCommand(Token).SetAdminName(AdminName);
 		}
@@ -98,7 +97,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Everyone");
 
-			return Log.GetListChatFiles();
+			return Globals.Log.GetListChatFiles();
 		}
 
 		/// <summary>
@@ -111,7 +110,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Everyone");
 
-			return Log.GetChatFile(LogFileName);
+			return Globals.Log.GetChatFile(LogFileName);
 		}
 	}
 }

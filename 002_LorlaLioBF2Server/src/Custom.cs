@@ -15,7 +15,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_CustomCommands");
 
-			Log.WriteLog(Token, string.Format("Custom Command Executed: {0}", Command));
+			Globals.Log.WriteLog(Token, string.Format("Custom Command Executed: {0}", Command));
 
 			return Sessions.GetUserCommand(Token).ExecCommand(Command);
 		}

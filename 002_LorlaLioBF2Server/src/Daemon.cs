@@ -28,7 +28,7 @@ namespace LorlaLio.BF2.Server
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_DaemonOptions"});
       
-         Log.WriteLog(Token,String.Format("Daemon Restart"));
+         Globals.Log.WriteLog(Token,String.Format("Daemon Restart"));
 
          throw new ApplicationException("Not implemented");
       }
@@ -37,7 +37,7 @@ namespace LorlaLio.BF2.Server
       #region SetDaemonInfo
       public void SetDaemonInfo(string Token,DataSet dsDaemonInfoUT)
       {
-         Data.dsdDaemonInfo dsDaemonInfo=new Server.Data.dsdDaemonInfo();
+         Data.dsdDaemonInfo dsDaemonInfo=new Data.dsdDaemonInfo();
          dsDaemonInfo.Merge(dsDaemonInfoUT);
 
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_DaemonOptions"});
@@ -51,17 +51,17 @@ namespace LorlaLio.BF2.Server
       public void RestoreProfiles(string Token)
       {
          // Delete all profiles
-         Profile.DeleteAllProfiles();
+         Util.Profile.DeleteAllProfiles();
 
          // Create and save new default profile
          DataSet dsGameInfo=new DataSet();
-         dsGameInfo=Profile.GenerateDefaultProfile(Settings.BF2ServerFolder + "mods" + Path.DirectorySeparatorChar + Settings.CurrentModName + Path.DirectorySeparatorChar + "settings" + Path.DirectorySeparatorChar);
-         Profile.SaveProfile("default",dsGameInfo);
+         dsGameInfo=Util.Profile.GenerateDefaultProfile(Settings.BF2ServerFolder + "mods" + Path.DirectorySeparatorChar + Settings.CurrentModName + Path.DirectorySeparatorChar + "settings" + Path.DirectorySeparatorChar);
+         Util.Profile.SaveProfile("default",dsGameInfo);
 
          // Boot up with default profile
          Settings.StartupProfileName="default";
 
-         Log.WriteLog(Token,"default.profile Restored",103);
+         Globals.Log.WriteLog(Token,"default.profile Restored",103);
       }
       #endregion
    }

@@ -24,7 +24,7 @@ namespace LorlaLio.BF2.Server
       #region SetGameInfo
       public void SetGameInfo(string Token,DataSet dsGameInfoUT)
       {
-         Data.dsdGameInfo dsGameInfo = new Server.Data.dsdGameInfo();
+         Data.dsdGameInfo dsGameInfo = new Data.dsdGameInfo();
          dsGameInfo.Merge(dsGameInfoUT);
 
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditProfiles","r_EditBF2Settings"});
@@ -34,7 +34,7 @@ namespace LorlaLio.BF2.Server
             dsGameInfo.GameInfo[0].AutoRecordDemo=false;
          }
 
-         Log.WriteLog(Token,string.Format("Game Settings Changed"));
+         Globals.Log.WriteLog(Token,string.Format("Game Settings Changed"));
          Sessions.GetUserCommand(Token).SetGameInfo(dsGameInfo);
 
          Settings.CurrentServerName=dsGameInfo.GameInfo[0].ServerName;
@@ -46,7 +46,7 @@ namespace LorlaLio.BF2.Server
       public void Say(string Token, string SayText)
       {
          Sessions.CheckSession(Token,new string[] {"r_Everyone"});
-         Log.WriteLog(Token,string.Format("Server Say: {0}",SayText));
+         Globals.Log.WriteLog(Token,string.Format("Server Say: {0}",SayText));
          Sessions.GetUserCommand(Token).Say(SayText);
       }
       #endregion
@@ -74,7 +74,7 @@ namespace LorlaLio.BF2.Server
       public void SetCurrentTickets(string Token, int TeamNumber,int TicketCount)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditProfiles","r_EditBF2Settings"});
-         Log.WriteLog(Token,string.Format("Current Tickets Changed: Team - {0}  Tickets - {1}",TeamNumber,TicketCount));
+         Globals.Log.WriteLog(Token,string.Format("Current Tickets Changed: Team - {0}  Tickets - {1}",TeamNumber,TicketCount));
          Sessions.GetUserCommand(Token).SetCurrentTickets(TeamNumber,TicketCount);
       }
       #endregion
@@ -93,7 +93,7 @@ namespace LorlaLio.BF2.Server
       public void SetEndingTicketLoss(string Token, int LossPerMin)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditProfiles","r_EditBF2Settings"});
-         Log.WriteLog(Token,string.Format("Ending Ticket Loss Per Min Changed: {0}",LossPerMin));
+         Globals.Log.WriteLog(Token,string.Format("Ending Ticket Loss Per Min Changed: {0}",LossPerMin));
          Sessions.GetUserCommand(Token).SetEndingTicketLoss(LossPerMin);
       }
       #endregion
@@ -112,7 +112,7 @@ namespace LorlaLio.BF2.Server
       public void SetSupplyDropHeight(string Token, int Height)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditProfiles","r_EditBF2Settings"});
-         Log.WriteLog(Token,string.Format("Supply Drop Height Changed: {0}",Height));
+         Globals.Log.WriteLog(Token,string.Format("Supply Drop Height Changed: {0}",Height));
          Sessions.GetUserCommand(Token).SetSupplyDropHeight(Height);
       }
       #endregion
@@ -131,7 +131,7 @@ namespace LorlaLio.BF2.Server
       public void SetTimeToNextAIWave(string Token, int WaveTime)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditProfiles","r_EditBF2Settings"});
-         Log.WriteLog(Token,string.Format("Time To Next AI Wave Changed: {0}",WaveTime));
+         Globals.Log.WriteLog(Token,string.Format("Time To Next AI Wave Changed: {0}",WaveTime));
          Sessions.GetUserCommand(Token).SetTimeToNextAIWave(WaveTime);
       }
       #endregion
@@ -150,7 +150,7 @@ namespace LorlaLio.BF2.Server
       public void SetTeamTicketLoss(string Token, int TeamNumber, int TicketLossPerMin)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditProfiles","r_EditBF2Settings"});
-         Log.WriteLog(Token,string.Format("Team Ticket Loss Per Min Rate Changed: Team - {0}  Rate - {1}",TeamNumber,TicketLossPerMin));
+         Globals.Log.WriteLog(Token,string.Format("Team Ticket Loss Per Min Rate Changed: Team - {0}  Rate - {1}",TeamNumber,TicketLossPerMin));
          Sessions.GetUserCommand(Token).SetTeamTicketLoss(TeamNumber,TicketLossPerMin);
       }
       #endregion
@@ -196,7 +196,7 @@ namespace LorlaLio.BF2.Server
       public void SetAutoBalanceTeam(string Token, bool AutoBalanceTeam)
       {
          Sessions.CheckSession(Token,new string[] {"r_Everyone"});
-         Log.WriteLog(Token,string.Format("AutoBalanceTeam: {0}",AutoBalanceTeam));
+         Globals.Log.WriteLog(Token,string.Format("AutoBalanceTeam: {0}",AutoBalanceTeam));
          Sessions.GetUserCommand(Token).SetAutoBalanceTeam(AutoBalanceTeam);
       }
       #endregion

@@ -18,8 +18,8 @@ namespace LorlaLio.BF2.Server
 
          if(Globals.Settings.TitanModeAllowed==false)
          {
-            Log.WriteLog("","Generating Map List EXCLUDING Titan Maps because Titan Mode");
-            Log.WriteLog("","is DISABLED on this server.");}
+            Globals.Log.WriteLog("","Generating Map List EXCLUDING Titan Maps because Titan Mode");
+            Globals.Log.WriteLog("","is DISABLED on this server.");}
 
          // We load the maplist as provided by the GameServerProcess, if we are
          // allowed that is. If we are not allowed - just send a blank maplist.
@@ -180,7 +180,7 @@ namespace LorlaLio.BF2.Server
       public void SetNextMap(string Token, int MapIndex)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Next Map Changed To: {0}",MapIndex));
+         Globals.Log.WriteLog(Token,String.Format("Next Map Changed To: {0}",MapIndex));
          Sessions.GetUserCommand(Token).SetNextMap(MapIndex);
       }
       #endregion
@@ -208,7 +208,7 @@ namespace LorlaLio.BF2.Server
       public void RunNextLevel(string Token)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Run Next Level"));
+         Globals.Log.WriteLog(Token,String.Format("Run Next Level"));
          Sessions.GetUserCommand(Token).RunNextLevel();
       }
       #endregion
@@ -217,7 +217,7 @@ namespace LorlaLio.BF2.Server
       public void RestartMap(string Token)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Restart Map"));
+         Globals.Log.WriteLog(Token,String.Format("Restart Map"));
          Sessions.GetUserCommand(Token).RestartMap();
       }
       #endregion
@@ -226,7 +226,7 @@ namespace LorlaLio.BF2.Server
       public void AppendMap(string Token, string MapName, string GameMode, int MaxPlayers)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Map Appended: {0} {1} {2}", MapName, GameMode, MaxPlayers));
+         Globals.Log.WriteLog(Token,String.Format("Map Appended: {0} {1} {2}", MapName, GameMode, MaxPlayers));
          Sessions.GetUserCommand(Token).AppendMap(MapName,GameMode,MaxPlayers);
       }
       #endregion
@@ -235,7 +235,7 @@ namespace LorlaLio.BF2.Server
       public void ClearMaplist(string Token)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Map List Cleared"));
+         Globals.Log.WriteLog(Token,String.Format("Map List Cleared"));
          Sessions.GetUserCommand(Token).ClearMaplist();
       }
       #endregion
@@ -244,7 +244,7 @@ namespace LorlaLio.BF2.Server
       public void SaveMaplist(string Token)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Maplist Saved To Disk"));
+         Globals.Log.WriteLog(Token,String.Format("Maplist Saved To Disk"));
          Sessions.GetUserCommand(Token).SaveMaplist();
       }
       #endregion
@@ -253,7 +253,7 @@ namespace LorlaLio.BF2.Server
       public void LoadMaplist(string Token)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Maplist Loaded"));
+         Globals.Log.WriteLog(Token,String.Format("Maplist Loaded"));
          Sessions.GetUserCommand(Token).LoadMaplist();
       }
       #endregion
@@ -263,7 +263,7 @@ namespace LorlaLio.BF2.Server
       public void RemoveMap(string Token, int MapIndex)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Map Removed From Rotation: {0}",MapIndex));
+         Globals.Log.WriteLog(Token,String.Format("Map Removed From Rotation: {0}",MapIndex));
          Sessions.GetUserCommand(Token).RemoveMap(MapIndex);
       }
       #endregion
@@ -272,7 +272,7 @@ namespace LorlaLio.BF2.Server
       public void ChangeMap(string Token, int MapIndex)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Map Changed: {0}",MapIndex));
+         Globals.Log.WriteLog(Token,String.Format("Map Changed: {0}",MapIndex));
          Sessions.GetUserCommand(Token).ChangeMap(MapIndex);
       }
       #endregion
@@ -281,7 +281,7 @@ namespace LorlaLio.BF2.Server
       public void ChangeMapByName(string Token, string MapName, string GPM, string MaxPlayers)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditMapList","r_ChangeMap","r_EditProfiles"});
-         Log.WriteLog(Token,String.Format("Map Changed: {0} {1} {2}", MapName, GPM, MaxPlayers));
+         Globals.Log.WriteLog(Token,String.Format("Map Changed: {0} {1} {2}", MapName, GPM, MaxPlayers));
          Sessions.GetUserCommand(Token).ChangeMapByName(MapName, GPM, MaxPlayers);
       }
       #endregion

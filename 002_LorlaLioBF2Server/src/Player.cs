@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using LorlaLio.BF2.Server.Globals;
 using LorlaLio.BF2.Server.Data;
-using LorlaLio.BF2.Server.Interface;
 using System.Data;
 using System.IO;
 
@@ -34,7 +33,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_Kick");
 
-			Log.WriteLog(Token, string.Format("Player Kicked: {0}", PlayerID));
+			Globals.Log.WriteLog(Token, string.Format("Player Kicked: {0}", PlayerID));
 
 			Sessions.GetUserCommand(Token).KickPlayerByID(PlayerID);
 		}
@@ -48,7 +47,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_Kick");
 
-			Log.WriteLog(Token, string.Format("Kicked: {0} for {1} ", PlayerName, Reason));
+			Globals.Log.WriteLog(Token, string.Format("Kicked: {0} for {1} ", PlayerName, Reason));
 
 			if(Settings.PunkBusterEnabled || Settings.RankedServer)
 			{
@@ -71,7 +70,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_Kick");
 
-			Log.WriteLog(Token, string.Format("Player Kicked: {0}", PlayerName));
+			Globals.Log.WriteLog(Token, string.Format("Player Kicked: {0}", PlayerName));
 
 			Sessions.GetUserCommand(Token).KickPlayerByName(PlayerName);
 		}
@@ -97,7 +96,7 @@ namespace LorlaLio.BF2.Server
 		/// <param name="Reason">Why The Player Got Banned</param>
 		public void BanPlayerByKey(string Token, int PlayerID, string BanTime, string Reason)
 		{
-			dsdPlayerList Players = RCON.Cmd.GetPlayerList();
+			dsdPlayerList Players = Globals.RCON.Cmd.GetPlayerList();
 			DataRow[]     Player  = Players.PlayerList.Select(string.Format("PlayerID={0}", PlayerID));
 
 			if (Player.Length == 0)
@@ -107,7 +106,7 @@ namespace LorlaLio.BF2.Server
 
 			Sessions.CheckSession(Token, "r_Administrator", "r_Ban");
 
-			Log.WriteLog(Token, string.Format("Player Banned: {0}", PlayerID), 4);
+			Globals.Log.WriteLog(Token, string.Format("Player Banned: {0}", PlayerID), 4);
 
 			string byAdmin = Convert.ToString(Sessions.GetSessionRow(Token)["Username"]);
 			Sessions.GetUserCommand(Token).MMBanPlayerByKey(PlayerID, byAdmin, BanTime, Reason);
@@ -172,10 +171,10 @@ namespace LorlaLio.BF2.Server
 
 			ds.WriteXml(PATH);
 
-			Log.WriteLog(Token, string.Format("Ban List File Imported.", ""), 4);
+			Globals.Log.WriteLog(Token, string.Format("Ban List File Imported.", ""), 4);
 
 			if (ProcessManager.IsRunning()) {
-				RCON.Cmd.ReloadBanlist();
+				Globals.RCON.Cmd.ReloadBanlist();
 			}
 		}
 
@@ -204,7 +203,7 @@ namespace LorlaLio.BF2.Server
 
 			Sessions.CheckSession(Token, "r_Administrator", "r_ManageBanList");
 
-			Log.WriteLog(Token, string.Format("Ban List Cleared", ""), 4);
+			Globals.Log.WriteLog(Token, string.Format("Ban List Cleared", ""), 4);
 
 			if (ProcessManager.IsRunning()) {
 				Sessions.GetUserCommand(Token).ClearBanList();
@@ -228,7 +227,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_Ban", "r_Kick");
 
-			Log.WriteLog(Token, string.Format("Player Switched: {0}", PlayerID));
+			Globals.Log.WriteLog(Token, string.Format("Player Switched: {0}", PlayerID));
 
 			Sessions.GetUserCommand(Token).SwitchPlayer(PlayerID);
 		}
@@ -242,7 +241,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_Ban", "r_Kick");
 
-			Log.WriteLog(Token, string.Format("Player Admin Killed: {0}", PlayerID));
+			Globals.Log.WriteLog(Token, string.Format("Player Admin Killed: {0}", PlayerID));
 
 			Sessions.GetUserCommand(Token).KillPlayer(PlayerID);
 		}
@@ -256,7 +255,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_Ban", "r_Kick");
 
-			Log.WriteLog(Token, string.Format("Player Flinged: PlayerID - {0}   Height - {1}", PlayerID, Height));
+			Globals.Log.WriteLog(Token, string.Format("Player Flinged: PlayerID - {0}   Height - {1}", PlayerID, Height));
 
 			Sessions.GetUserCommand(Token).FlingPlayer(PlayerID, Height);
 		}
@@ -268,7 +267,7 @@ namespace LorlaLio.BF2.Server
 		{			
 			Sessions.CheckSession(Token, "r_Administrator", "r_ManageBanList");
 			if (Sessions.GetUserCommand(Token).MMAddBan(Hash, Name, IP, byAdmin, Reason, ProfileID, Period, BanMethod)) {
-				Log.WriteLog(Token, "Manually Added a Ban: " + Hash + " " + Name + " " + IP + " " + Reason + " " + Period);
+				Globals.Log.WriteLog(Token, "Manually Added a Ban: " + Hash + " " + Name + " " + IP + " " + Reason + " " + Period);
 				return true;
 			} else {
 				return false;
@@ -279,7 +278,7 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_ManageBanList");
 			if (Sessions.GetUserCommand(Token).MMEditBan(OrigHash, newHash, Name, IP, byAdmin, Reason, ProfileID, Period, BanMethod)) {
-				Log.WriteLog(Token, "Manually Edited a Ban: " + OrigHash + " " + Name + " " + IP + " " + Reason + " " + Period);
+				Globals.Log.WriteLog(Token, "Manually Edited a Ban: " + OrigHash + " " + Name + " " + IP + " " + Reason + " " + Period);
 				return true;
 			} else {
 				return false;

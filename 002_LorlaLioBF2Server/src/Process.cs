@@ -18,7 +18,7 @@ namespace LorlaLio.BF2.Server
       public void Start(string Token)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_ShutdownServer","r_RestartServer"});
-         Log.WriteLog(Token,string.Format("Process Start Request"));
+         Globals.Log.WriteLog(Token,string.Format("Process Start Request"));
 
          if(ProcessManager.IsRunning())
             throw new ApplicationException("The server is already running.");
@@ -34,7 +34,7 @@ namespace LorlaLio.BF2.Server
       public void Shutdown(string Token)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_ShutdownServer"});
-         Log.WriteLog(Token,string.Format("Process Shutdown Request"));
+         Globals.Log.WriteLog(Token,string.Format("Process Shutdown Request"));
 
          if(!ProcessManager.IsRunning())
             throw new ApplicationException("The server is already shutdown.");
@@ -51,7 +51,7 @@ namespace LorlaLio.BF2.Server
       public void Restart(string Token)
       {
          Sessions.CheckSession(Token,new string[] {"r_Administrator","r_ShutdownServer","r_RestartServer"});
-         Log.WriteLog(Token,string.Format("Process Restart Request"));
+         Globals.Log.WriteLog(Token,string.Format("Process Restart Request"));
          ProcessManager.Restart();
       }
       #endregion

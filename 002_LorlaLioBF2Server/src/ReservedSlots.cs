@@ -8,28 +8,28 @@ namespace LorlaLio.BF2.Server
         public void AddName(String Token, String Name)
         {
             Sessions.CheckSession(Token, "r_Everyone");
-            RCON.Cmd.ResSlotsAddNick(Name);
-            RCON.Cmd.ResSlotsSave();
+            Globals.RCON.Cmd.ResSlotsAddNick(Name);
+            Globals.RCON.Cmd.ResSlotsSave();
         }
 
         public string[] GetNames(String Token)
         {
             Sessions.CheckSession(Token, "r_Everyone");
-            return RCON.Cmd.ResSlotsList();
+            return Globals.RCON.Cmd.ResSlotsList();
         }
 
         public void RemoveName(String Token, String Name)
         {
             Sessions.CheckSession(Token, "r_Everyone");
-            RCON.Cmd.ResSlotsRemoveNick(Name);
-            RCON.Cmd.ResSlotsSave();
+            Globals.RCON.Cmd.ResSlotsRemoveNick(Name);
+            Globals.RCON.Cmd.ResSlotsSave();
         }
 
         public void ClearNames(String Token)
         {
             Sessions.CheckSession(Token, "r_Everyone");
-            RCON.Cmd.ResSlotsClear();
-            RCON.Cmd.ResSlotsSave();
+            Globals.RCON.Cmd.ResSlotsClear();
+            Globals.RCON.Cmd.ResSlotsSave();
         }
     }
 }

@@ -34,7 +34,7 @@ namespace LorlaLio.BF2.Server
 
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditProfiles", "r_LoadProfiles" ,"r_EditBF2Settings");
 
-			Log.WriteLog(Token, string.Format("Scoring Information Changed"));
+			Globals.Log.WriteLog(Token, string.Format("Scoring Information Changed"));
 
 			Sessions.GetUserCommand(Token).SetScoreInfo(dsScoreInfo);
 		}

@@ -41,7 +41,7 @@ namespace LorlaLio.BF2.Server
 
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditProfiles", "r_LoadProfiles" ,"r_EditBF2Settings");
 
-			Log.WriteLog(Token, string.Format("Server Info Changed"));
+			Globals.Log.WriteLog(Token, string.Format("Server Info Changed"));
 
 			Sessions.GetUserCommand(Token).SetServerInfo(dsServerInfo);
 		}
@@ -71,7 +71,7 @@ namespace LorlaLio.BF2.Server
 		public void SetWelcomeMessage(string Token, string Message)
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditProfiles", "r_LoadProfiles" ,"r_EditBF2Settings");
-			Log.WriteLog(Token, string.Format("Welcome Message Changed: {0}", Message));
+			Globals.Log.WriteLog(Token, string.Format("Welcome Message Changed: {0}", Message));
 			Sessions.GetUserCommand(Token).SetWelcomeMessage(Message);
 		}
 
@@ -92,7 +92,7 @@ namespace LorlaLio.BF2.Server
 		public void SetGodModeStatus(string Token, bool GodModeOn)
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditProfiles", "r_LoadProfiles" ,"r_EditBF2Settings");
-			Log.WriteLog(Token, string.Format("God Mode Status Changed: {0}", GodModeOn));
+			Globals.Log.WriteLog(Token, string.Format("God Mode Status Changed: {0}", GodModeOn));
 			Sessions.GetUserCommand(Token).SetGodModeStatus(GodModeOn);
 		}
 
@@ -123,7 +123,7 @@ namespace LorlaLio.BF2.Server
 		public void SetMaxLOVDistance(string Token, int LOVDistance)
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditProfiles", "r_LoadProfiles" ,"r_EditBF2Settings");
-			Log.WriteLog(Token, string.Format("Max LOV Distance Changed: {0}", LOVDistance));
+			Globals.Log.WriteLog(Token, string.Format("Max LOV Distance Changed: {0}", LOVDistance));
 			Sessions.GetUserCommand(Token).SetMaxLOVDistance(LOVDistance);
 		}
 
@@ -144,7 +144,7 @@ namespace LorlaLio.BF2.Server
 		public void SetNumberOfRounds(string Token, int Rounds)
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditProfiles", "r_LoadProfiles" ,"r_EditBF2Settings");
-			Log.WriteLog(Token, string.Format("Number of Rounds Changed: {0}", Rounds));
+			Globals.Log.WriteLog(Token, string.Format("Number of Rounds Changed: {0}", Rounds));
 			Sessions.GetUserCommand(Token).SetNumberOfRounds(Rounds);
 		}
 
@@ -154,7 +154,7 @@ namespace LorlaLio.BF2.Server
 		public void ResetRound(string Token)
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditProfiles", "r_LoadProfiles" ,"r_EditBF2Settings");
-			Log.WriteLog(Token, string.Format("Round Reset"));
+			Globals.Log.WriteLog(Token, string.Format("Round Reset"));
 			Sessions.GetUserCommand(Token).ResetRound();
 		}
 
@@ -165,7 +165,7 @@ namespace LorlaLio.BF2.Server
 		public string TogglePause(string Token)
 		{
 			Sessions.CheckSession(Token, "r_Everyone");
-			Log.WriteLog(Token, string.Format("Pause Toggled"));
+			Globals.Log.WriteLog(Token, string.Format("Pause Toggled"));
 			return Sessions.GetUserCommand(Token).TogglePause();
 		}
 
@@ -175,7 +175,7 @@ namespace LorlaLio.BF2.Server
 		public void Pause(string Token)
 		{
 			Sessions.CheckSession(Token, "r_Everyone");
-			Log.WriteLog(Token, string.Format("Paused the Game"));
+			Globals.Log.WriteLog(Token, string.Format("Paused the Game"));
 			// The message announced when the game is paused
 			string PausedMessage = "*** SERVER PAUSED *** The Server will UNPAUSE in: 3 Minutes -OR- an Admin will Unpause it.";
 			Sessions.GetUserCommand(Token).Say(PausedMessage);
@@ -189,7 +189,7 @@ namespace LorlaLio.BF2.Server
 		public void Unpause(string Token)
 		{
 			Sessions.CheckSession(Token, "r_Everyone");
-			Log.WriteLog(Token, string.Format("Unpaused the Game"));
+			Globals.Log.WriteLog(Token, string.Format("Unpaused the Game"));
 			Sessions.GetUserCommand(Token).Unpause();
 			Settings.StopUnPauseTimer();
 		}

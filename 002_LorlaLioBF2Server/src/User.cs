@@ -17,13 +17,13 @@ namespace LorlaLio.BF2.Server
         {
             if (Settings.MasterServer != "")
             {
-                Log.WriteLog(Token, "This is a slave server, you must login to the master server to save user accounts.", 110);
+                Globals.Log.WriteLog(Token, "This is a slave server, you must login to the master server to save user accounts.", 110);
                 throw new ApplicationException("This is a slave server, you must login to the master server to save user accounts.");
             }
             dsdUsers dsUsers = new dsdUsers();
             dsUsers.Merge(dsUsersUT);
             Sessions.CheckSession(Token, "r_Administrator");
-            Log.WriteLog(Token, string.Format("User Record(s) Changed"), 106);
+            Globals.Log.WriteLog(Token, string.Format("User Record(s) Changed"), 106);
             Users.Merge(DeleteOrphanedUserHashes(dsUsers));
 
         }
@@ -44,7 +44,7 @@ namespace LorlaLio.BF2.Server
                     DataRow[] drUsers = dsUsers.Users.Select("Username = '" + drProperties.Username.Replace("'", "''") + "'");
                     if (drUsers.Length == 0)
                     {
-                        Log.WriteLog("", "Deleting Orphaned Hash Found for Username: '" + drProperties.Username + "'");
+                        Globals.Log.WriteLog("", "Deleting Orphaned Hash Found for Username: '" + drProperties.Username + "'");
                         dsUsers.UserProperties.Rows.Remove(drProperties);
                         dsUsers.AcceptChanges();
                         found = true;

@@ -2,7 +2,6 @@ using System;
 using LorlaLio.BF2.Server.Globals;
 using LorlaLio.BF2.Server.Data;
 using System.Data;
-using LorlaLio.BF2.Server.Interface;
 
 namespace LorlaLio.BF2.Server
 {
@@ -36,7 +35,7 @@ namespace LorlaLio.BF2.Server
 
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditVOIPSettings");
 
-			Log.WriteLog(Token, string.Format("VOIP Settings Changed", ""));
+			Globals.Log.WriteLog(Token, string.Format("VOIP Settings Changed", ""));
 
 			Sessions.GetUserCommand(Token).SetVOIPInfo(dsVOIPInfo);
 		}

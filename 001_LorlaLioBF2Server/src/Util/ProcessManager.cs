@@ -47,6 +47,17 @@ namespace LorlaLio.BF2.Server.Util
 		}
 
 		/// <summary>
+		/// The id of the running program's process.
+		/// </summary>
+		public int ProcessId
+		{
+			get
+			{
+				return _process.Id;
+			}
+		}
+
+		/// <summary>
 		/// Gets or sets whether or not this program should be automatically restarted upon its termination.
 		/// </summary>
 		public bool AutoRestart

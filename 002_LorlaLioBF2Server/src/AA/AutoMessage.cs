@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Threading;
 using LorlaLio.BF2.Server.Globals;
-using LorlaLio.BF2.Server.Variables;
 using LorlaLio.BF2.Server.Data;
 
 namespace LorlaLio.BF2.Server.AA
@@ -12,7 +11,7 @@ namespace LorlaLio.BF2.Server.AA
         
         public void StartAutoMessage()
         {
-            if (AutoAdmin.AutoAdminSettings.IsUseAADelayNull()) AutoAdmin.AutoAdminSettings.UseAADelay = false;
+            if (Globals.AutoAdmin.AutoAdminSettings.IsUseAADelayNull()) Globals.AutoAdmin.AutoAdminSettings.UseAADelay = false;
 
             while (true)
             {
@@ -24,7 +23,7 @@ namespace LorlaLio.BF2.Server.AA
                 {
                     try
                     {
-                        dsdAA.AutoMessagesDataTable tmpData = AutoAdmin.AutoMessages;
+                        dsdAA.AutoMessagesDataTable tmpData = Globals.AutoAdmin.AutoMessages;
 
                         foreach (dsdAA.AutoMessagesRow row in tmpData)
                         {
@@ -42,7 +41,7 @@ namespace LorlaLio.BF2.Server.AA
                                 {
                                     if (ProcessManager.IsRunning())
                                     {
-                                        if (AutoAdmin.AutoAdminSettings.AutoMessagesEnabled)
+                                        if (Globals.AutoAdmin.AutoAdminSettings.AutoMessagesEnabled)
                                         {
                                             if (row.Enabled) Globals.RCON.Cmd.Say(m);
                                         }
@@ -54,11 +53,11 @@ namespace LorlaLio.BF2.Server.AA
                     catch (IOException ioe)
                     {
                         string tmpError = ioe.Message;
-                        Log.WriteIOExceptionLog("");
+                        Globals.Log.WriteIOExceptionLog("");
                     }
                     catch (Exception exc)
                     {
-                        Log.WriteLog("", "Player check loop exception: " + exc.ToString());
+                        Globals.Log.WriteLog("", "Player check loop exception: " + exc.ToString());
                     }
                 }
             }

@@ -97,7 +97,7 @@ namespace LorlaLio.BF2.Server.AA
 	                                        if (File.Exists(LogFilePath))
                 	                        {
                                                 	try { File.Delete(LogFilePath); }
-                                                	catch { Log.WriteLog("","Could not delete chat log file because it was locked: " + LogFilePath); }
+                                                	catch { Globals.Log.WriteLog("","Could not delete chat log file because it was locked: " + LogFilePath); }
                                         	}
 
 						// Create a new file
@@ -243,7 +243,7 @@ namespace LorlaLio.BF2.Server.AA
 						// Lets do a perm ban inside here in the admin global structure
 						_dsPlayerList = LorlaLio.BF2.Server.Globals.RCON.Cmd.GetPlayerList();
                         string BanMessage = String.Format("Banning player {0}, {2}, {3}, for using bad language -> {1}",sPlayerName, sChatMessage, GetPlayerHash(sPlayerName),GetPlayerIP(sPlayerName));
-                        Log.WriteLog("", BanMessage);
+                        Globals.Log.WriteLog("", BanMessage);
                         LorlaLio.BF2.Server.Globals.RCON.Cmd.MMBanPlayerByKey(iPlayerID, "2142cc", "perm", BanMessage);
 						break; 
 					}
@@ -293,7 +293,7 @@ namespace LorlaLio.BF2.Server.AA
 					if (Convert.ToInt32(WarnedRow["Kicked"]) >= _kicksBeforeBan)
 					{
 						string BanMessage = String.Format("Banning player {0}, {2}, {3}, for using bad language -> {1}",sPlayerName, sChatMessage, GetPlayerHash(sPlayerName),GetPlayerIP(sPlayerName));
-						Log.WriteLog("", BanMessage);
+						Globals.Log.WriteLog("", BanMessage);
                         LorlaLio.BF2.Server.Globals.RCON.Cmd.MMBanPlayerByKey(iPlayerID, "2142cc", "perm", BanMessage);
 					}
 					else
@@ -301,13 +301,13 @@ namespace LorlaLio.BF2.Server.AA
 						if (LorlaLio.BF2.Server.Globals.Settings.PunkBusterEnabled)
 						{
 							string KickMessage = String.Format("Kicking player {0}, {2}, {3}, for using bad language -> {1}",sPlayerName, sChatMessage, GetPlayerHash(sPlayerName),GetPlayerIP(sPlayerName));
-							Log.WriteLog("", KickMessage);
+							Globals.Log.WriteLog("", KickMessage);
 							LorlaLio.BF2.Server.Globals.RCON.Cmd.PBKickPlayer(sPlayerName,0,String.Format("Kicked for saying banned word: {0}",badWord),iPlayerID+1);
 						}
 						else
 						{
 							string KickMessage = String.Format("Kicking player {0}, {2}, {3}, for using bad language -> {1}",sPlayerName, sChatMessage, GetPlayerHash(sPlayerName),GetPlayerIP(sPlayerName));
-							Log.WriteLog("", KickMessage);
+							Globals.Log.WriteLog("", KickMessage);
 							LorlaLio.BF2.Server.Globals.RCON.Cmd.KickPlayerByName(sPlayerName);
 						}
 						WarnedRow["Kicked"] = Convert.ToInt32(WarnedRow["Kicked"]) + 1;

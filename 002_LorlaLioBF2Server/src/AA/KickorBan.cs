@@ -44,19 +44,19 @@ namespace LorlaLio.BF2.Server.AA
 
 			if (_message.Length > 0)
 			{
-				RCON.Cmd.Say(_message);
+				Globals.RCON.Cmd.Say(_message);
 				System.Threading.Thread.Sleep(_delay);
 			}
 
-			Log.WriteLog("", _message + " (Hash: " + _playerRow.Hash + " IP: " + _playerRow.IPAddress + ")");
+			Globals.Log.WriteLog("", _message + " (Hash: " + _playerRow.Hash + " IP: " + _playerRow.IPAddress + ")");
 
 			if (Settings.PunkBusterEnabled)
 			{
-				RCON.Cmd.PBKickPlayer(_playerRow.Name, 1, _message, _playerRow.PlayerID+1);
+				Globals.RCON.Cmd.PBKickPlayer(_playerRow.Name, 1, _message, _playerRow.PlayerID+1);
 			}
 			else
 			{
-				RCON.Cmd.KickPlayerByID(_playerRow.PlayerID);
+				Globals.RCON.Cmd.KickPlayerByID(_playerRow.PlayerID);
 			}
 		}
 
@@ -64,13 +64,13 @@ namespace LorlaLio.BF2.Server.AA
 		{
 			if (_message.Length > 0)
 			{
-				RCON.Cmd.Say(_message);
+				Globals.RCON.Cmd.Say(_message);
 				System.Threading.Thread.Sleep(_delay);
 			}
 
-			Log.WriteLog("", _message + " (Hash: " + _playerRow.Hash + " IP: " + _playerRow.IPAddress + ")");
+			Globals.Log.WriteLog("", _message + " (Hash: " + _playerRow.Hash + " IP: " + _playerRow.IPAddress + ")");
 			
-			RCON.Cmd.MMBanPlayerByKey(_playerRow.PlayerID, "2142cc", "perm", _message);
+			Globals.RCON.Cmd.MMBanPlayerByKey(_playerRow.PlayerID, "2142cc", "perm", _message);
 		}
 	}
 }

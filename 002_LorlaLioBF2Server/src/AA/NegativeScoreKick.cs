@@ -13,14 +13,14 @@ namespace LorlaLio.BF2.Server.AA {
 		public void KickNegativeScorePlayers(dsdPlayerList dsPlayers) {
 			foreach (dsdPlayerList.PlayerListRow PLRow in dsPlayers.PlayerList) {
 				if (PLRow.Score <= _negativeScoreKickThreshold) {
-					Log.WriteLog("",
+					Globals.Log.WriteLog("",
 						string.Format("Kicking player {0} for Negative Score: {1} (Hash: {2} IP: {3})", 
 						PLRow.Name, PLRow.Score, PLRow.Hash, PLRow.IPAddress
 					));
 					if(Settings.PunkBusterEnabled)
-						RCON.Cmd.PBKickPlayer(PLRow.Name, 1, "You were Kicked for having a Negative Score!", PLRow.PlayerID + 1);
+						Globals.RCON.Cmd.PBKickPlayer(PLRow.Name, 1, "You were Kicked for having a Negative Score!", PLRow.PlayerID + 1);
 					else
-						RCON.Cmd.KickPlayerByName(PLRow.Name);
+						Globals.RCON.Cmd.KickPlayerByName(PLRow.Name);
 				}
 
 			}

@@ -68,7 +68,7 @@ namespace LorlaLio.BF2.Server.AA
 						}
                                                 catch (Exception e)
                                                 {
-                                                        Log.WriteLog("", "Language filter exception: " + e.ToString());
+                                                        Globals.Log.WriteLog("", "Language filter exception: " + e.ToString());
                                                 }
 						// We have had a crash dump for this server, lets see if we can't avoid future ones.
 						if (Globals.RCON.LastGameStatus <= 0) continue;
@@ -96,7 +96,7 @@ namespace LorlaLio.BF2.Server.AA
 						} 
 						catch (Exception e) 
 						{
-							Log.WriteLog("", "SmartBalance Exception: " + e.ToString());
+							Globals.Log.WriteLog("", "SmartBalance Exception: " + e.ToString());
 						}
 	
 						// We have had a crash dump for this server, lets see if we can't avoid future ones.
@@ -124,7 +124,7 @@ namespace LorlaLio.BF2.Server.AA
 						} 
 						catch (Exception e) 
 						{
-							Log.WriteLog("", "TK-Punish Exception: " + e.ToString());
+							Globals.Log.WriteLog("", "TK-Punish Exception: " + e.ToString());
 						}
 	
 						//---------------------------------------
@@ -156,7 +156,7 @@ namespace LorlaLio.BF2.Server.AA
 						} 
 						catch (Exception e) 
 						{
-							Log.WriteLog("", "High Ping Exception: " + e.ToString());
+							Globals.Log.WriteLog("", "High Ping Exception: " + e.ToString());
 						}
 	
 						// We have had a crash dump for this server, lets see if we can't avoid future ones.
@@ -184,7 +184,7 @@ namespace LorlaLio.BF2.Server.AA
 						} 
 						catch (Exception e) 
 						{
-							Log.WriteLog("", "Idle Player Exception: " + e.ToString());
+							Globals.Log.WriteLog("", "Idle Player Exception: " + e.ToString());
 						}
 
 						// We have had a crash dump for this server, lets see if we can't avoid future ones.
@@ -208,7 +208,7 @@ namespace LorlaLio.BF2.Server.AA
                                                 }
 						catch (Exception e)
 						{
-							Log.WriteLog("", "Negative Score Kick Exception: " + e.ToString());
+							Globals.Log.WriteLog("", "Negative Score Kick Exception: " + e.ToString());
 						}
 					
 											
@@ -218,11 +218,11 @@ namespace LorlaLio.BF2.Server.AA
 				catch (System.IO.IOException e)
 				{
 					string errortext = e.Message;
-					Log.WriteIOExceptionLog("");
+					Globals.Log.WriteIOExceptionLog("");
 				}
 				catch (Exception e)
 				{
-					Log.WriteLog("", "Player check loop exception: " + e.ToString());
+					Globals.Log.WriteLog("", "Player check loop exception: " + e.ToString());
 				}
 			}
 		}

@@ -134,7 +134,7 @@ namespace LorlaLio.BF2.Server.AA
 
 					if( Globals.RCON.LastGameStatus > 0 )
 					{
-						Globals.RCON.Cmd.SwitchPlayer(p.PlayerID,RCON.Command.SwitchTypes.BeginningOfRound);
+						Globals.RCON.Cmd.SwitchPlayer(p.PlayerID,RCON.Command.SwitchTypes.NowNoMove);
 					}
 					else
 					{

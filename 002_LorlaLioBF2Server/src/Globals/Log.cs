@@ -105,6 +105,11 @@ namespace LorlaLio.BF2.Server.Globals
             WriteLog(Token, UserName, LogText, LogTypeID);
         }
 
+        static public void WriteLog(string Token, string username, string LogText)
+        {
+            WriteLog(Token, username, LogText, -1);
+        }
+
         static public void WriteLog(string Token, string LogText)
         {
             WriteLog(Token, LogText, -1);

@@ -1,5 +1,4 @@
 using System;
-using LorlaLio.BF2.Server.Variables;
 using System.Data;
 using LorlaLio.BF2.Server.Data;
 using LorlaLio.BF2.Server.Util;

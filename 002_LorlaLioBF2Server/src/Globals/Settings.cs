@@ -8,9 +8,6 @@ using System.Timers;
 using System.Text.RegularExpressions;
 using LorlaLio.BF2.Server.Data;
 using LorlaLio.BF2.Server.Util;
-using LorlaLio.BF2.Server.AutoAdmin;
-using Dime.Messaging;
-using Dime.Transport;
 using Path = System.IO.Path;
 
 namespace LorlaLio.BF2.Server.Globals
@@ -627,7 +624,7 @@ namespace LorlaLio.BF2.Server.Globals
             DataSet tmpDs = new DataSet();
             try
             {
-                tmpDs.ReadXml(Profile.GetProfileFilename(Settings.StartupProfileName));
+                tmpDs.ReadXml(Util.Profile.GetProfileFilename(Settings.StartupProfileName));
             }
             catch
             {
@@ -636,15 +633,15 @@ namespace LorlaLio.BF2.Server.Globals
                     try
                     {
                         Log.WriteLog("", "Error loading the startup profile, attempting open of the default profile...");
-                        tmpDs.ReadXml(Profile.GetProfileFilename("default"));
+                        tmpDs.ReadXml(Util.Profile.GetProfileFilename("default"));
                         Log.WriteLog("", "Default profile loaded!");
                     }
                     catch
                     {
                         Log.WriteLog("", "Error loading the default profile, re-generating...");
-                        tmpDs = Profile.GenerateDefaultProfile(string.Format("{0}mods{1}{2}{1}settings{1}", BF2ServerFolder, Path.DirectorySeparatorChar,CurrentModName));
-                        if (File.Exists(Profile.GetProfileFilename("default")))
-                            File.Delete(Profile.GetProfileFilename("default"));
+                        tmpDs = Util.Profile.GenerateDefaultProfile(string.Format("{0}mods{1}{2}{1}settings{1}", BF2ServerFolder, Path.DirectorySeparatorChar,CurrentModName));
+                        if (File.Exists(Util.Profile.GetProfileFilename("default")))
+                            File.Delete(Util.Profile.GetProfileFilename("default"));
                         string sBase = string.Format("{0}mods{1}{2}{1}settings{1}", Settings.BF2ServerFolder, Path.DirectorySeparatorChar,CurrentModName);
                         if (File.Exists(sBase + "modmanager.con"))
                         {
@@ -677,7 +674,7 @@ namespace LorlaLio.BF2.Server.Globals
                             }
                             sr.Close();
                         }
-                        Profile.SaveProfile("default", tmpDs);
+                        Util.Profile.SaveProfile("default", tmpDs);
                     }
                 }
                 finally
@@ -886,7 +883,7 @@ namespace LorlaLio.BF2.Server.Globals
             dsVOIP.VOIPInfo.Rows.Add(dsProfile.Tables["VOIPInfo"].Rows[0].ItemArray);
             dsdVOIP.VOIPInfoRow drVOIP = dsVOIP.VOIPInfo[0];
 
-            dsdAA.AutoAdminRow drAA = AutoAdmin.AutoAdmin.AutoAdminSettings;
+            dsdAA.AutoAdminRow drAA = AutoAdmin.AutoAdminSettings;
 
             // Settings
 

@@ -1,0 +1,77 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Security;
+using LorlaLio.BF2.Server;
+using LorlaLio.BF2.Server.Util;
+using Xunit;
+
+namespace Tests
+{
+	public class DaemonTests
+	{
+		[Fact]
+		public void FirstRunWritesItsFilesAndServes()
+		{
+			using(DaemonHost d = new DaemonHost().Start())
+			{
+				Assert.Contains("<Password>" + Password.GenerateMD5Hash("admin") + "</Password>", File.ReadAllText(d.Folder + "users.xml"));
+				Assert.Contains("<GameFolder>" + d.Game.Folder + "</GameFolder>", File.ReadAllText(d.Folder + "config.xml"));
+				Assert.Contains("<RCONPort>" + d.Game.Port + "</RCONPort>", File.ReadAllText(d.Folder + "default.profile"));
+				Assert.True(File.Exists(d.Folder + "iga.xml") && File.Exists(d.Folder + "autoadmin.xml"));
+				Assert.NotEqual("", d.Get<ISession>("Session").GetDaemonVersion());
+				Assert.Throws<SessionException>(() => d.Get<IProcess>("Process").IsRunning("no such token"));
+				Assert.Throws<SessionException>(() => d.Get<IProfile>("Profile").GetList("no such token"));
+				Assert.Throws<SessionException>(() => d.Get<IPunkbuster>("Punkbuster").GetListScreenshots("no such token", ""));
+			}
+		}
+
+		[Fact]
+		public void LoginAnswersAChallengeWithThePassword()
+		{
+			using(DaemonHost d = new DaemonHost().Start())
+			{
+				ISession session = d.Get<ISession>("Session");
+				string token = d.Login();
+				Assert.Contains("r_Administrator", session.GetRoles(token));
+				Assert.Throws<SecurityException>(() => d.Login("admin", "wrong"));
+				string challenge = session.GetChallengeHash("admin");
+				System.Threading.Thread.Sleep(8000);
+				Assert.Throws<SecurityException>(() => session.Login("admin", Password.GeneratePasswordHash(challenge, "admin"), "tests"));
+				session.Logout(token);
+				Assert.Throws<SessionException>(() => session.GetRoles(token));
+			}
+		}
+
+		[Fact]
+		public void ProcessServiceStartsAndStopsTheGameServer()
+		{
+			using(DaemonHost d = new DaemonHost().Start("-playerlimit 8"))
+			{
+				IProcess process = d.Get<IProcess>("Process");
+				string token = d.Login();
+				process.Start(token);
+				Assert.True(DaemonHost.Within(10, () => GameFolder.Answers(d.Game.Port)));
+				Assert.True(process.IsRunning(token));
+				Assert.Contains("sv.maxPlayers 8", File.ReadAllText(d.Game.Folder + "mods/bf2142/settings/serversettings.con"));
+				Assert.True(File.Exists(d.Folder + "bf2.pid"));
+				process.Shutdown(token);
+				Assert.False(process.IsRunning(token));
+				Assert.True(DaemonHost.Within(5, () => !GameFolder.Answers(d.Game.Port)));
+			}
+		}
+
+		[Fact]
+		public void KillEndsTheDaemonAndItsGameServer()
+		{
+			DaemonHost d = new DaemonHost().Start("-autostart");
+			using(d)
+			{
+				Assert.True(DaemonHost.Within(10, () => GameFolder.Answers(d.Game.Port)));
+				d.Run("-kill", "").WaitForExit(10000);
+				Assert.True(d.Process.WaitForExit(5000));
+				Assert.True(DaemonHost.Within(5, () => !GameFolder.Answers(d.Game.Port)));
+			}
+		}
+	}
+}
