@@ -6,7 +6,7 @@ It is started from the game folder (start.sh), reads the .con files the daemon w
 RCON/Command.cs speak: greeting and digest seed, MD5 login, \\x02-framed commands and \\x04-ended replies.
 All answers come from its own state. A tester decides who is on the server with players.txt in the game folder
 (one `bf2cc pl` row of 46 tab-separated fields a line) and what they say with chat.txt (one chat row a line:
-player id, name, team, channel, time, text). Every command received is appended to commands.log.
+player id, name, team, channel, time, text). Each connection reads the chat buffers from where it last stopped.. Every command received is appended to commands.log.
 """
 import hashlib, os, random, re, socket, string, struct, sys, threading, time, zlib
 import xml.etree.ElementTree as ET
@@ -49,8 +49,8 @@ class Server:
                       'teamlanguage1': 'English', 'teamlanguage2': 'English', 'godmode': '0', 'nrofrounds': '1'}
         self.maps, self.current, self.next = [], 0, 0
         self.load_maplist()
-        self.status, self.started, self.round_start = 1, time.time(), time.time()
-        self.server_chat, self.chat_read, self.admins, self.slots, self.pb = [], 0, [], [], {'ssnext': 0}
+        self.status, self.started, self.round_start, self.paused_at, self.paused_for = 1, time.time(), 0, None, 0
+        self.server_chat, self.admins, self.slots, self.pb = [], [], [], {'ssnext': 0}
         self.bans_file = os.path.join(self.settings_dir, 'mm_bans.xml')
         self.load_bans()
         self.reset_round()
@@ -117,7 +117,8 @@ class Server:
 
     # --- the round -------------------------------------------------------------------------------
     def reset_round(self):
-        self.round_start = time.time()
+        self.round_start, self.paused_for = time.time(), 0
+        self.paused_at = self.round_start if self.paused_at else None
         start = int(self.logic.get('defaultnumberoftickets', 300)) * int(self.sv.get('ticketratio') or 100) // 100
         for team in ('1', '2'):
             self.logic['defaultnumberoftickets' + team] = str(start)
@@ -132,7 +133,7 @@ class Server:
         pl = self.players()
         m = self.maps[self.current] if self.maps else ['', '', '']
         n = self.maps[self.next] if self.maps else ['', '', '']
-        elapsed = int(time.time() - self.round_start)
+        elapsed = int((self.paused_at or time.time()) - self.round_start - self.paused_for)
         limit = int(self.sv.get('timelimit') or 0)
         team = lambda t: [self.logic.get('teamname' + t, ''), '0', self.logic['defaultnumberoftickets' + t],
                           self.logic['numberoftickets' + t], '0.0']
@@ -143,6 +144,15 @@ class Server:
                           self.sv.get('autobalanceteam', '0'), self.sv.get('ranked', '0'),
                           str(sum(r[2] == '1' for r in pl)), str(sum(r[2] == '2' for r in pl)),
                           '%.1f' % (time.time() - self.started), self.sv.get('numreservedslots', '0')])
+
+    def pause(self, on):
+        """A pause stops the round's clock; the game status stays as it is."""
+        if on and not self.paused_at:
+            self.paused_at = time.time()
+        elif not on and self.paused_at:
+            self.paused_for += time.time() - self.paused_at
+            self.paused_at = None
+        return 'Game paused' if self.paused_at else 'Game unpaused'
 
     def chat_line(self, name, channel, text):
         self.server_chat.append('\t'.join(['-1', name, '0', channel, time.strftime('%H:%M:%S'), text]))
@@ -204,8 +214,7 @@ class Server:
                 self.reset_round()
                 return ''
             if method == 'togglepause':
-                self.status = 4 if self.status == 1 else 1
-                return ''
+                return self.pause(not self.paused_at)
             return self.setting(self.logic, method, a)
         if obj == 'game' and method == 'sayall':
             self.chat_line('Admin', 'ServerMessage', a[0] if a else '')
@@ -292,8 +301,7 @@ class Server:
         if name == 'check':
             return 'stand-in 1.0\tCOMPAT=True'
         if name in ('pause', 'unpause'):
-            self.status = 4 if name == 'pause' else 1
-            return ''
+            return self.pause(name == 'pause')
         if name == 'getplayerhash':
             row = self.player(rest)
             return row[42] if row else ''
@@ -324,12 +332,12 @@ class Server:
             self.chat_line(admin, 'AdminChat', text)
             return ''
         if name == 'serverchatbuffer':
-            lines, self.server_chat = self.server_chat, []
-            return '\r'.join(lines)
+            new, session['server_read'] = self.server_chat[session.get('server_read', 0):], len(self.server_chat)
+            return '\r'.join(new)
         if name == 'clientchatbuffer':
             path = os.path.join(ROOT, 'chat.txt')
             lines = open(path).read().splitlines() if os.path.exists(path) else []
-            new, self.chat_read = lines[self.chat_read:], len(lines)
+            new, session['chat_read'] = lines[session.get('chat_read', 0):], len(lines)
             return '\r'.join(new)
         return 'Unknown object or method!'
 

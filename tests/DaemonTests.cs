@@ -54,10 +54,30 @@ namespace Tests
 				Assert.True(DaemonHost.Within(10, () => GameFolder.Answers(d.Game.Port)));
 				Assert.True(process.IsRunning(token));
 				Assert.Contains("sv.maxPlayers 8", File.ReadAllText(d.Game.Folder + "mods/bf2142/settings/serversettings.con"));
-				Assert.True(File.Exists(d.Folder + "bf2.pid"));
+				string pid = File.ReadAllText(d.Folder + "bf2.pid");
+				process.Restart(token);
+				Assert.True(process.IsRunning(token));
+				Assert.NotEqual(pid, File.ReadAllText(d.Folder + "bf2.pid"));
 				process.Shutdown(token);
 				Assert.False(process.IsRunning(token));
 				Assert.True(DaemonHost.Within(5, () => !GameFolder.Answers(d.Game.Port)));
+
+				string bans = d.Game.Folder + "mods/bf2142/settings/mm_bans.xml";
+				File.WriteAllText(bans, "<BanList />");
+				d.Get<IPlayer>("Player").ClearBanList(token);
+				Assert.False(File.Exists(bans));
+			}
+		}
+
+		[Fact]
+		public void DaemonRestartsItselfOnTheSamePort()
+		{
+			using(DaemonHost d = new DaemonHost().Start("-showlog"))
+			{
+				d.Get<IDaemon>("Daemon").Restart(d.Login());
+				Assert.True(d.Process.WaitForExit(10000));
+				Assert.True(DaemonHost.Within(15, () => { try { return d.Login() != null; } catch { return false; } }));
+				Assert.Contains("-showlog", d.Get<IDaemon>("Daemon").GetDaemonInfo(d.Login()).DaemonInfo[0].DaemonArgsPassed);
 			}
 		}
 

@@ -73,9 +73,12 @@ namespace Tests
 			Assert.Equal("suez_canal", snap.ServerSnap[0].NextMap);
 			Assert.Equal("1", snap.ServerSnap[0].Status);
 			server.Pause("");
-			Assert.Equal("4", server.GetServerSnapshot("").ServerSnap[0].Status);
+			int elapsed = server.GetServerSnapshot("").ServerSnap[0].SecondsElapsed;
+			System.Threading.Thread.Sleep(1100);
+			Assert.Equal(elapsed, server.GetServerSnapshot("").ServerSnap[0].SecondsElapsed);
 			server.Unpause("");
-			Assert.Equal("1", server.GetServerSnapshot("").ServerSnap[0].Status);
+			System.Threading.Thread.Sleep(1100);
+			Assert.True(server.GetServerSnapshot("").ServerSnap[0].SecondsElapsed > elapsed);
 			server.SetWelcomeMessage("", "Hello\r\nThere");
 			Assert.Equal("Hello\r\nThere", server.GetWelcomeMessage(""));
 			server.SetGodModeStatus("", true);

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Data;
+using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Threading;
 using LorlaLio.BF2.Server.Util;
 using LorlaLio.BF2.Server.Data;
 using LorlaLio.BF2.Server.Globals;
@@ -30,7 +33,23 @@ namespace LorlaLio.BF2.Server
       
          Globals.Log.WriteLog(Token,String.Format("Daemon Restart"));
 
-         throw new ApplicationException("Not implemented");
+         Thread restart=new Thread(new ThreadStart(RestartDaemon));
+         restart.IsBackground=true;
+         restart.Start();
+      }
+
+      // Frees the daemon port once the client has its answer, starts a new daemon with the arguments this one
+      // was started with, and ends this one.
+      private static void RestartDaemon()
+      {
+         Thread.Sleep(1000);
+         ChannelServices.UnregisterChannel(ChannelServices.GetChannel("BF2CC"));
+         string exe=Assembly.GetExecutingAssembly().Location;
+         if(Type.GetType("Mono.Runtime")!=null)
+            System.Diagnostics.Process.Start("mono","\""+exe+"\" "+Settings.DaemonArgsPassed);
+         else
+            System.Diagnostics.Process.Start(exe,Settings.DaemonArgsPassed);
+         Settings.TerminateDaemon=true;
       }
       #endregion
       

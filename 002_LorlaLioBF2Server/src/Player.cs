@@ -84,7 +84,11 @@ namespace LorlaLio.BF2.Server
 		/// <param name="Reason">Why The Player Got Banned</param>
 		public void BanPlayerByID(string Token, int PlayerID, string BanTime, string Reason)
 		{
-			BanPlayerByID(Token, PlayerID, BanTime, Reason);
+			Sessions.CheckSession(Token, "r_Administrator", "r_Ban");
+
+			Globals.Log.WriteLog(Token, string.Format("Player Banned: {0}", PlayerID), 4);
+
+			Sessions.GetUserCommand(Token).BanPlayerByID(PlayerID, BanTime);
 		}
 
 		/// <summary>
@@ -162,7 +166,7 @@ namespace LorlaLio.BF2.Server
 			Sessions.CheckSession(Token, "r_Administrator", "r_ManageBanList");
 
 			PATH = Settings.BF2ServerFolder + "mods" +
-						System.IO.Path.DirectorySeparatorChar.ToString() + "bf2" +
+						System.IO.Path.DirectorySeparatorChar.ToString() + Settings.CurrentModName +
 						System.IO.Path.DirectorySeparatorChar.ToString() + "settings" +
 						System.IO.Path.DirectorySeparatorChar.ToString() + "mm_bans.xml";
 
@@ -186,7 +190,7 @@ namespace LorlaLio.BF2.Server
 			Sessions.CheckSession(Token, "r_Administrator", "r_ManageBanList");
 
 			PATH = Settings.BF2ServerFolder + "mods" +
-						System.IO.Path.DirectorySeparatorChar.ToString() + "bf2" +
+						System.IO.Path.DirectorySeparatorChar.ToString() + Settings.CurrentModName +
 						System.IO.Path.DirectorySeparatorChar.ToString() + "settings" +
 						System.IO.Path.DirectorySeparatorChar.ToString() + "mm_bans.xml";
 
@@ -209,9 +213,9 @@ namespace LorlaLio.BF2.Server
 				Sessions.GetUserCommand(Token).ClearBanList();
 			} else {
 				PATH = Settings.BF2ServerFolder + System.IO.Path.DirectorySeparatorChar.ToString() + "mods" +
-						System.IO.Path.DirectorySeparatorChar.ToString() + "bf2" +
+						System.IO.Path.DirectorySeparatorChar.ToString() + Settings.CurrentModName +
 						System.IO.Path.DirectorySeparatorChar.ToString() + "settings" +
-						System.IO.Path.DirectorySeparatorChar.ToString() + "mm_banlist.xml";
+						System.IO.Path.DirectorySeparatorChar.ToString() + "mm_bans.xml";
 				
 				if (File.Exists(PATH)) {
 					File.Delete(PATH);
