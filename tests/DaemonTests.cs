@@ -1,8 +1,11 @@
 using System;
 using System.Data;
+using System.Diagnostics;
+using Process = System.Diagnostics.Process;
 using System.IO;
 using System.Security;
 using LorlaLio.BF2.Server;
+using LorlaLio.BF2.Server.Data;
 using LorlaLio.BF2.Server.Util;
 using Xunit;
 
@@ -23,6 +26,12 @@ namespace Tests
 				Assert.Throws<SessionException>(() => d.Get<IProcess>("Process").IsRunning("no such token"));
 				Assert.Throws<SessionException>(() => d.Get<IProfile>("Profile").GetList("no such token"));
 				Assert.Throws<SessionException>(() => d.Get<IPunkbuster>("Punkbuster").GetListScreenshots("no such token", ""));
+
+				Process help = d.Run("-help -bogus", "");
+				string output = help.StandardOutput.ReadToEnd();
+				Assert.True(help.WaitForExit(10000));
+				Assert.Contains("-configdaemon", output);
+				Assert.Contains("Unsupported command line parameters passed: bogus", output);
 			}
 		}
 
@@ -78,6 +87,26 @@ namespace Tests
 				Assert.True(d.Process.WaitForExit(10000));
 				Assert.True(DaemonHost.Within(15, () => { try { return d.Login() != null; } catch { return false; } }));
 				Assert.Contains("-showlog", d.Get<IDaemon>("Daemon").GetDaemonInfo(d.Login()).DaemonInfo[0].DaemonArgsPassed);
+			}
+		}
+
+		[Fact]
+		public void SecondDaemonTakesTheUsersOfTheMasterServer()
+		{
+			using(DaemonHost master = new DaemonHost().Start())
+			{
+				string token = master.Login();
+				IUser user = master.Get<IUser>("User");
+				dsdUsers users = user.GetUsers(token);
+				users.Users.AddUsersRow("synced", Password.GenerateMD5Hash("pw"), true, "From the master", "Administrators");
+				user.SaveUsers(token, users);
+				using(DaemonHost slave = new DaemonHost().Start(string.Format("-masterserver 127.0.0.1:{0} -masterserveruser admin -masterserverpassword admin", master.Port)))
+				{
+					Assert.True(DaemonHost.Within(15, () => File.ReadAllText(slave.Folder + "users.xml").Contains("synced")));
+					string slaveToken = slave.Login("synced", "pw");
+					IUser slaveUser = slave.Get<IUser>("User");
+					Assert.Throws<ApplicationException>(() => slaveUser.SaveUsers(slaveToken, slaveUser.GetUsers(slaveToken)));
+				}
 			}
 		}
 

@@ -73,7 +73,8 @@ namespace LorlaLio.BF2.Server
 															   "lockdemorec","locknetsettings","noquitprompts",
 															   "autostart","playerlimit","skipportchecks","kill",
 															   "pbscreentimeout","provider","region","type",
-															   "notitan","overlaypath"});
+															   "notitan","overlaypath","help","nocoop",
+															   "masterserver","masterserveruser","masterserverpassword"});
 
 			if(_args["help"]!=null || !File.Exists(Util.Path.RootPath + "config.xml"))
 			{
@@ -618,6 +619,7 @@ namespace LorlaLio.BF2.Server
 
 				// Use the server address to setup the objs
 				try {
+					ChannelServices.RegisterChannel(new TcpClientChannel(), false);
 					Settings.MasterServerUserObj = (IUser)Activator.GetObject(typeof(IUser), String.Format("tcp://{0}/BF2/User.soap",Settings.MasterServer));
 					Settings.MasterServerSessionObj = (ISession)Activator.GetObject(typeof(ISession), String.Format("tcp://{0}/BF2/Session.soap",Settings.MasterServer));
 				} catch(Exception ex) {
