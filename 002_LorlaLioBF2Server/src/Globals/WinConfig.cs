@@ -84,7 +84,7 @@ namespace LorlaLio.BF2.Server.Globals
 			Form dialog = new Form();
 			dialog.Text = "bf2ccd configuration";
 			dialog.Width = 520;
-			dialog.Height = 330;
+			dialog.Height = 350;
 			TextBox folder = AddField(dialog, 0, "Root game folder", dr.GameFolder, false);
 			TextBox exec = AddField(dialog, 1, "Game executable", dr.GameExec, false);
 			TextBox args = AddField(dialog, 2, "Game executable arguments", dr.GameExecArgs, false);
@@ -101,8 +101,13 @@ namespace LorlaLio.BF2.Server.Globals
 			cancel.Top = 250;
 			cancel.Left = 415;
 			cancel.DialogResult = DialogResult.Cancel;
+			Label errorText = new Label();
+			errorText.Top = 285;
+			errorText.Left = 10;
+			errorText.Width = 490;
 			dialog.Controls.Add(ok);
 			dialog.Controls.Add(cancel);
+			dialog.Controls.Add(errorText);
 			dialog.AcceptButton = ok;
 			dialog.CancelButton = cancel;
 
@@ -124,11 +129,9 @@ namespace LorlaLio.BF2.Server.Globals
 					error = "Port " + port.Text + " is invalid.";
 				else if (pass.Text != confirm.Text)
 					error = "Passwords do not match";
+				errorText.Text = error == null ? "" : " * ERROR * " + error;
 				if (error != null)
-				{
-					MessageBox.Show(dialog, error, dialog.Text);
 					return;
-				}
 				dr.GameFolder = gameFolder;
 				dr.GameExec = exec.Text;
 				dr.GameExecArgs = args.Text;
