@@ -380,6 +380,7 @@ namespace LorlaLio.BF2.Server.Util
 						catch{}
 						line = ServerSettingsReader.ReadLine();
 					}
+					ServerSettingsReader.Close();
 				}
 			}
 			#endregion
@@ -421,6 +422,7 @@ namespace LorlaLio.BF2.Server.Util
 						}
 						catch{}
 					}
+					MapListReader.Close();
 				}
 			}
 			

@@ -29,7 +29,7 @@ namespace LorlaLio.BF2.Server.AA
                         {
                             if (row.IsFrequencyMinutesNull() || row.IsMessageNull()) continue;
 
-                            if (row.Enabled) Thread.Sleep(row.FrequencyMinutes * 1000);
+                            if (row.Enabled) Thread.Sleep(row.FrequencyMinutes * 60000);
 
                             string[] messages = row.Message.Split(new char[] { '|' });
 

@@ -177,7 +177,7 @@ namespace LorlaLio.BF2.Server.AA
 			_dtPlayersWarned.AcceptChanges();
 
 			// NEeded for exception checks
-			string[] splitBannedWords = _bannedWords.Split(',');		
+			string[] splitBannedWords = _bannedWords.ToUpper().Split(',');	// the chat text is compared in upper case		
 
 			//---------------------------------------
 			// Scan for bad words
