@@ -77,6 +77,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void InGameAdminMapPauseAndBanLengthCommands()
+		{
+			AutoAdmin(s => { });
+			IUser user = _d.Get<IUser>("User");
+			dsdUsers users = user.GetUsers(_token);
+			if(users.UserProperties.Select("PropName='Hash' AND PropValue='chiefhash'").Length == 0)
+				users.UserProperties.AddUserPropertiesRow("admin", "Hash", "chiefhash");
+			user.SaveUsers(_token, users);
+			_d.Game.Players(GameFolder.Player(61, "Chief", 1, "chiefhash"), GameFolder.Player(62, "Roundban", 2, "t62"), GameFolder.Player(63, "Permban", 2, "t63"));
+			File.AppendAllText(_d.Game.Folder + "chat.txt", Chat(61, "Chief", "!help") + Chat(61, "Chief", "!s spam") + Chat(61, "Chief", "!ab off")
+				+ Chat(61, "Chief", "!pause") + Chat(61, "Chief", "!unpause") + Chat(61, "Chief", "!restart") + Chat(61, "Chief", "!runnext")
+				+ Chat(61, "Chief", "!change suez") + Chat(61, "Chief", "!b roundban tk round") + Chat(61, "Chief", "!b permban cheating"));
+			Assert.True(DaemonHost.Within(40, () => _d.Get<IPlayer>("Player").GetBanHistory(_token).Contains("Permban")));
+			string log = ServerChat();
+			Assert.Contains("REASON SHORTCUTS:", log);
+			Assert.Contains("Stop Spamming Messages!", log);
+			Assert.Contains("exec sv.setAutoBalanceTeam 0", log);
+			Assert.Contains("bf2cc pause", log);
+			Assert.Contains("bf2cc unpause", log);
+			Assert.Contains("exec admin.restartMap", log);
+			Assert.Contains("Changing Map to: Suez Canal", log);
+			Assert.Equal(1, _d.Get<IMap>("Map").GetCurrentMap(_token));
+			string bans = _d.Get<IPlayer>("Player").GetBanHistory(_token);
+			Assert.Contains("Roundban\tround", bans);
+			Assert.Contains("Permban\tperm", bans);
+		}
+
+		[Fact]
 		public void LanguageFilterWarnsKicksAndBans()
 		{
 			AutoAdmin(s => { s.AutoAdmin[0].LanguageFilterEnabled = true; s.AutoAdmin[0].LanguageFilterWords = "darn,*zap,**heck"; s.AutoAdmin[0].LanguageFilterWarns = 1; s.AutoAdmin[0].LanguageFilterKicks = 1; });
