@@ -91,6 +91,38 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SwitchesTakeEffectWhereTheCodeReadsThem()
+		{
+			string alt = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "alt" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(alt);
+			using(DaemonHost d = new DaemonHost().Start(string.Format("-notitan +config {0}/server.con +mapList {0}/maps.con", alt)))
+			{
+				string token = d.Login();
+				Assert.Equal("gpm_cq/32,", d.Get<IMap>("Map").GetMapList(token).AvailMapList.Select("MapName='suez_canal'")[0]["GameModes"]);
+				IProfile profile = d.Get<IProfile>("Profile");
+				DataSet titan = profile.GetProfile(token, "default");
+				titan.Tables["RunningMaps"].Rows[0]["GameMode"] = "gpm_ti";
+				profile.SaveProfile(token, "titan", titan, true);
+				IProcess process = d.Get<IProcess>("Process");
+				Assert.Contains("Titan Mode", Assert.Throws<ApplicationException>(() => process.Start(token)).Message);
+				profile.SaveProfile(token, "default", profile.GetProfile(token, "default"), true);
+				process.Start(token);
+				Assert.True(DaemonHost.Within(10, () => GameFolder.Answers(d.Game.Port)));
+				Assert.Contains("sv.serverName", File.ReadAllText(alt + "/server.con"));
+				Assert.Contains("maplist.append", File.ReadAllText(alt + "/maps.con"));
+				Assert.Contains("Stand-in Server", d.Get<ICustom>("Custom").ExecCommand(token, "exec sv.serverName"));
+				process.Shutdown(token);
+
+				d.Run("-kill", "").WaitForExit(10000);
+				Process again = d.Run("-configdaemon", "\n\n\n\n\n\n");
+				Assert.True(DaemonHost.Within(15, () => GameFolder.Answers(d.Port)));
+				again.Kill();
+				Assert.Contains("Root Game Folder [" + d.Game.Folder + "]", again.StandardOutput.ReadToEnd());
+			}
+			Directory.Delete(alt, true);
+		}
+
+		[Fact]
 		public void SecondDaemonTakesTheUsersOfTheMasterServer()
 		{
 			using(DaemonHost master = new DaemonHost().Start())
