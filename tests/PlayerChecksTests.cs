@@ -31,6 +31,15 @@ namespace Tests
 			aa.SetAutoAdminInfo(_token, settings);
 		}
 
+		/// <summary>Changes the daemon's users: a user property Hash links a player to a user.</summary>
+		void Users(Action<dsdUsers> Change)
+		{
+			IUser user = _d.Get<IUser>("User");
+			dsdUsers users = user.GetUsers(_token);
+			Change(users);
+			user.SaveUsers(_token, users);
+		}
+
 		static string Chat(int id, string name, string text)
 		{
 			return string.Format("{0}\t{1}\t1\tGlobal\t10:00\t{2}\n", id, name, text);
@@ -51,13 +60,13 @@ namespace Tests
 		public void InGameAdminCommandsOfALinkedPlayer()
 		{
 			AutoAdmin(s => { });
-			IUser user = _d.Get<IUser>("User");
-			dsdUsers users = user.GetUsers(_token);
-			users.UserProperties.AddUserPropertiesRow("admin", "Hash", "bosshash");
-			users.Users.AddUsersRow("visitor", Password.GenerateMD5Hash("visitor"), true, "No roles", null);
-			users.UserProperties.AddUserPropertiesRow("visitor", "Hash", "visitorhash");
-			users.GroupProperties.Select("GroupName='Administrators' AND PropName='p_MaxBanTime'")[0]["PropValue"] = "10";
-			user.SaveUsers(_token, users);
+			Users(u =>
+			{
+				u.UserProperties.AddUserPropertiesRow("admin", "Hash", "bosshash");
+				u.Users.AddUsersRow("visitor", Password.GenerateMD5Hash("visitor"), true, "No roles", null);
+				u.UserProperties.AddUserPropertiesRow("visitor", "Hash", "visitorhash");
+				u.GroupProperties.Select("GroupName='Administrators' AND PropName='p_MaxBanTime'")[0]["PropValue"] = "10";
+			});
 			_d.Game.Players(GameFolder.Player(11, "Boss", 1, "bosshash"), GameFolder.Player(12, "Target", 2, "t12"), GameFolder.Player(13, "Cheater", 2, "t13"),
 				GameFolder.Player(14, "Griefer", 2, "t14"), GameFolder.Player(15, "Visitor", 1, "visitorhash"), GameFolder.Player(16, "Bystander", 1, "t16"));
 			File.AppendAllText(_d.Game.Folder + "chat.txt", Chat(11, "Boss", "!s hello everyone") + Chat(11, "Boss", "!w bystander tk")
@@ -80,11 +89,7 @@ namespace Tests
 		public void InGameAdminMapPauseAndBanLengthCommands()
 		{
 			AutoAdmin(s => { });
-			IUser user = _d.Get<IUser>("User");
-			dsdUsers users = user.GetUsers(_token);
-			if(users.UserProperties.Select("PropName='Hash' AND PropValue='chiefhash'").Length == 0)
-				users.UserProperties.AddUserPropertiesRow("admin", "Hash", "chiefhash");
-			user.SaveUsers(_token, users);
+			Users(u => u.UserProperties.AddUserPropertiesRow("admin", "Hash", "chiefhash"));
 			_d.Game.Players(GameFolder.Player(61, "Chief", 1, "chiefhash"), GameFolder.Player(62, "Roundban", 2, "t62"), GameFolder.Player(63, "Permban", 2, "t63"));
 			File.AppendAllText(_d.Game.Folder + "chat.txt", Chat(61, "Chief", "!help") + Chat(61, "Chief", "!s spam") + Chat(61, "Chief", "!ab off")
 				+ Chat(61, "Chief", "!pause") + Chat(61, "Chief", "!unpause") + Chat(61, "Chief", "!restart") + Chat(61, "Chief", "!runnext")
