@@ -86,6 +86,13 @@ namespace Tests
 		}
 
 		[Fact]
+		public void StopServerEndsTheGameServer()
+		{
+			new LorlaLio.BF2.Server.Local.Server(_con).StopServer("");
+			Assert.True(DaemonHost.Within(5, () => !GameFolder.Answers(_game.Port)));
+		}
+
+		[Fact]
 		public void ScoresAndVoipAreReadAndSetBack()
 		{
 			LorlaLio.BF2.Server.Local.Scoring scoring = new LorlaLio.BF2.Server.Local.Scoring(_con);

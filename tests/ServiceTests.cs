@@ -93,6 +93,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PauseCountsDownToTheAutomaticUnpause()
+		{
+			Get<IServer>().Pause(_token);
+			Assert.True(DaemonHost.Within(40, () => _d.Game.CommandsLog().Contains("The Server will UNPAUSE in: 2 minutes and 30 seconds")));
+			Get<IServer>().Unpause(_token);
+		}
+
+		[Fact]
 		public void MapListAndAvailableMaps()
 		{
 			IMap map = Get<IMap>();
