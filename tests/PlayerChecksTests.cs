@@ -89,7 +89,11 @@ namespace Tests
 		public void InGameAdminMapPauseAndBanLengthCommands()
 		{
 			AutoAdmin(s => { });
-			Users(u => u.UserProperties.AddUserPropertiesRow("admin", "Hash", "chiefhash"));
+			Users(u =>
+			{
+				u.Users.AddUsersRow("chief", Password.GenerateMD5Hash("chief"), true, "Linked administrator", "Administrators");
+				u.UserProperties.AddUserPropertiesRow("chief", "Hash", "chiefhash");
+			});
 			_d.Game.Players(GameFolder.Player(61, "Chief", 1, "chiefhash"), GameFolder.Player(62, "Roundban", 2, "t62"), GameFolder.Player(63, "Permban", 2, "t63"));
 			File.AppendAllText(_d.Game.Folder + "chat.txt", Chat(61, "Chief", "!help") + Chat(61, "Chief", "!s spam") + Chat(61, "Chief", "!ab off")
 				+ Chat(61, "Chief", "!pause") + Chat(61, "Chief", "!unpause") + Chat(61, "Chief", "!restart") + Chat(61, "Chief", "!runnext")
