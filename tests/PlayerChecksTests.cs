@@ -50,12 +50,6 @@ namespace Tests
 			return _d.Get<IPlayer>("Player").GetPlayerList(_token).PlayerList.Rows.Cast<dsdPlayerList.PlayerListRow>().Select(p => p.Name).ToArray();
 		}
 
-		/// <summary>What the daemon said and did on the game server.</summary>
-		string ServerChat()
-		{
-			return _d.Game.CommandsLog();
-		}
-
 		[Fact]
 		public void InGameAdminCommandsOfALinkedPlayer()
 		{
@@ -72,8 +66,8 @@ namespace Tests
 			File.AppendAllText(_d.Game.Folder + "chat.txt", Chat(11, "Boss", "!s hello everyone") + Chat(11, "Boss", "!w bystander tk")
 				+ Chat(15, "Visitor", "!k bystander spam") + Chat(11, "Boss", "!k target spam") + Chat(11, "Boss", "!b cheater padding week")
 				+ Chat(11, "Boss", "!b griefer spam 60") + Chat(11, "Boss", "!setnext minsk") + Chat(11, "Boss", "!shownext"));
-			Assert.True(DaemonHost.Within(30, () => ServerChat().Contains("Next map in rotation")));
-			string log = ServerChat();
+			Assert.True(DaemonHost.Within(30, () => _d.Game.CommandsLog().Contains("Next map in rotation")));
+			string log = _d.Game.CommandsLog();
 			Assert.Contains("exec game.sayAll \"HELLO EVERYONE\"", log);
 			Assert.Contains("WARNING!!! Bystander for Team Killing!", log);
 			Assert.Contains("visitor not authorized for command !k", log);
@@ -99,7 +93,7 @@ namespace Tests
 				+ Chat(61, "Chief", "!pause") + Chat(61, "Chief", "!unpause") + Chat(61, "Chief", "!restart") + Chat(61, "Chief", "!runnext")
 				+ Chat(61, "Chief", "!change suez") + Chat(61, "Chief", "!b roundban tk round") + Chat(61, "Chief", "!b permban cheating"));
 			Assert.True(DaemonHost.Within(40, () => _d.Get<IPlayer>("Player").GetBanHistory(_token).Contains("Permban")));
-			string log = ServerChat();
+			string log = _d.Game.CommandsLog();
 			Assert.Contains("REASON SHORTCUTS:", log);
 			Assert.Contains("Stop Spamming Messages!", log);
 			Assert.Contains("exec sv.setAutoBalanceTeam 0", log);
@@ -119,7 +113,7 @@ namespace Tests
 			AutoAdmin(s => { s.AutoAdmin[0].LanguageFilterEnabled = true; s.AutoAdmin[0].LanguageFilterWords = "darn,*zap,**heck"; s.AutoAdmin[0].LanguageFilterWarns = 1; s.AutoAdmin[0].LanguageFilterKicks = 1; });
 			_d.Game.Players(GameFolder.Player(21, "Potty", 1, "t21"), GameFolder.Player(22, "Zapper", 1, "t22"), GameFolder.Player(23, "Heckler", 2, "t23"), GameFolder.Player(24, "Swearer", 2, "t24"));
 			File.AppendAllText(_d.Game.Folder + "chat.txt", Chat(21, "Potty", "oh darn") + Chat(23, "Heckler", "no heckling please") + Chat(22, "Zapper", "zapped you"));
-			Assert.True(DaemonHost.Within(15, () => ServerChat().Contains("WARNING: Potty")));
+			Assert.True(DaemonHost.Within(15, () => _d.Game.CommandsLog().Contains("WARNING: Potty")));
 			File.AppendAllText(_d.Game.Folder + "chat.txt", Chat(21, "Potty", "darn it") + Chat(24, "Swearer", "what the heck"));
 			Assert.True(DaemonHost.Within(15, () => !Names().Contains("Potty") && !Names().Contains("Swearer")));
 			Assert.Equal(new[] { "Heckler" }, Names());
@@ -183,9 +177,9 @@ namespace Tests
 				s.AutoMessages.AddAutoMessagesRow(1, "visit our site|be nice", 0, true);
 				s.AutoMessages.AddAutoMessagesRow(2, "never said", 0, false);
 			});
-			Assert.True(DaemonHost.Within(15, () => ServerChat().Contains("exec game.sayAll \"be nice\"")));
-			Assert.Contains("exec game.sayAll \"visit our site\"", ServerChat());
-			Assert.DoesNotContain("never said", ServerChat());
+			Assert.True(DaemonHost.Within(15, () => _d.Game.CommandsLog().Contains("exec game.sayAll \"be nice\"")));
+			Assert.Contains("exec game.sayAll \"visit our site\"", _d.Game.CommandsLog());
+			Assert.DoesNotContain("never said", _d.Game.CommandsLog());
 			AutoAdmin(s => s.AutoMessages.Clear());
 		}
 	}

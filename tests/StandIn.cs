@@ -3,7 +3,6 @@ using System.Diagnostics;
 using Process = System.Diagnostics.Process;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using LorlaLio.BF2.Server;
