@@ -42,8 +42,9 @@ class Server:
         self.maplist_file = opts.get('maplist') or os.path.join(self.settings_dir, 'maplist.con')
         self.pb_dir = os.path.join(opts.get('pbpath') or os.path.join(ROOT, 'pb'), 'svss')
         self.mm = dict(read_con(os.path.join(os.path.dirname(self.config), 'modmanager.con')))
-        self.sv = {k.lower()[3:]: v for k, v in read_con(self.config) if k.lower().startswith('sv.')}
-        self.scores = {k.lower()[13:]: v for k, v in read_con(os.path.join(self.settings_dir, 'scoremanagersetup.con'))
+        self.sv = {'novehicles': '0'}  # the game's default for a setting that no .con file writes
+        self.sv.update((k.lower()[3:], v) for k, v in read_con(self.config) if k.lower().startswith('sv.'))
+        self.scores = {k.lower()[16:]: v for k, v in read_con(os.path.join(self.settings_dir, 'scoremanagersetup.con'))
                        if k.lower().startswith('scoremanager.set')}
         self.logic = {'teamname1': 'PAC', 'teamname2': 'EU', 'teamflag1': 'PAC', 'teamflag2': 'EU',
                       'teamlanguage1': 'English', 'teamlanguage2': 'English', 'godmode': '0', 'nrofrounds': '1'}
@@ -131,8 +132,8 @@ class Server:
 
     def snapshot(self):
         pl = self.players()
-        m = self.maps[self.current] if self.maps else ['', '', '']
-        n = self.maps[self.next] if self.maps else ['', '', '']
+        m = self.maps[self.current % len(self.maps)] if self.maps else ['', '', '']
+        n = self.maps[self.next % len(self.maps)] if self.maps else ['', '', '']
         elapsed = int((self.paused_at or time.time()) - self.round_start - self.paused_for)
         limit = int(self.sv.get('timelimit') or 0)
         team = lambda t: [self.logic.get('teamname' + t, ''), '0', self.logic['defaultnumberoftickets' + t],

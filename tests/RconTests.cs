@@ -45,12 +45,17 @@ namespace Tests
 			dsdGameInfo gi = game.GetGameInfo("");
 			Assert.Equal("Stand-in Server", gi.GameInfo[0].ServerName);
 			Assert.Equal(30, gi.GameInfo[0].TimeLimit);
+			Assert.False(gi.GameInfo[0].InfantryOnly);
 			gi.GameInfo[0].ServerName = "Changed";
 			gi.GameInfo[0].TimeLimit = 20;
+			gi.GameInfo[0].VotingEnableTeamOnly = false;
 			game.SetGameInfo("", gi);
+			_cmd.ExecCommand("exec sv.noVehicles 1");
 			gi = game.GetGameInfo("");
 			Assert.Equal("Changed", gi.GameInfo[0].ServerName);
 			Assert.Equal(20, gi.GameInfo[0].TimeLimit);
+			Assert.False(gi.GameInfo[0].VotingEnableTeamOnly);
+			Assert.True(gi.GameInfo[0].InfantryOnly);
 			Assert.Equal("1200", _cmd.ExecCommand("exec sv.timeLimit"));
 
 			game.SetCurrentTickets("", 2, 120);
@@ -68,6 +73,12 @@ namespace Tests
 			dsdServerInfo si = server.GetServerInfo("");
 			Assert.Equal(16567, si.ServerInfo[0].GamePort);
 			Assert.Equal("127.0.0.1", si.ServerInfo[0].GameIP);
+			si.ServerInfo[0].GameIP = "127.0.0.2";
+			si.ServerInfo[0].GamespyPort = 29901;
+			si.ServerInfo[0].PunkbusterEnabled = true;
+			server.SetServerInfo("", si);
+			si = server.GetServerInfo("");
+			Assert.Equal(new object[] { "127.0.0.2", 29901, true }, new object[] { si.ServerInfo[0].GameIP, si.ServerInfo[0].GamespyPort, si.ServerInfo[0].PunkbusterEnabled });
 			dsdServerSnap snap = server.GetServerSnapshot("");
 			Assert.Equal("camp_gibraltar", snap.ServerSnap[0].CurrentMap);
 			Assert.Equal("suez_canal", snap.ServerSnap[0].NextMap);
@@ -107,6 +118,7 @@ namespace Tests
 			v.VOIPInfo[0].Quality = 5;
 			voip.SetVOIPInfo("", v);
 			Assert.Equal(5, voip.GetVOIPInfo("").VOIPInfo[0].Quality);
+			Assert.False(voip.GetVOIPInfo("").VOIPInfo[0].IsRemote);
 		}
 
 		[Fact]
@@ -121,6 +133,8 @@ namespace Tests
 			Assert.Equal(new[] { "suez_canal", "minsk", "camp_gibraltar" }, _cmd.GetMapList().RunningMaps.Cast<dsdMapInfo.RunningMapsRow>().Select(m => m.MapName));
 			_cmd.ChangeMap(2);
 			Assert.Equal(2, _cmd.GetCurrentMap());
+			_cmd.ClearMaplist();
+			Assert.Equal(0, _cmd.GetMapList().RunningMaps.Count);
 		}
 
 		[Fact]

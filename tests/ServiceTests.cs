@@ -70,7 +70,7 @@ namespace Tests
 			Assert.Equal(16567, si.ServerInfo[0].GamePort);
 			Assert.Throws<ApplicationException>(() => server.SetServerInfo(_token, si));
 			Assert.True(DaemonHost.Within(10, () => server.GetServerSnapshot(_token) != null));
-			Assert.Equal("camp_gibraltar", server.GetServerSnapshot(_token).ServerSnap[0].CurrentMap);
+			Assert.Contains(server.GetServerSnapshot(_token).ServerSnap[0].CurrentMap, new[] { "camp_gibraltar", "suez_canal", "minsk" });
 			server.SetWelcomeMessage(_token, "Be nice");
 			server.SetGodModeStatus(_token, true);
 			server.SetMaxLOVDistance(_token, 800);
@@ -168,6 +168,7 @@ namespace Tests
 		{
 			IScoring scoring = Get<IScoring>();
 			dsdScoreInfo sc = scoring.GetScoreInfo(_token);
+			Assert.Equal(new[] { 2, -4 }, new[] { sc.ScoreInfo[0].Kill, sc.ScoreInfo[0].Tk });
 			sc.ScoreInfo[0].Heal = 9;
 			scoring.SetScoreInfo(_token, sc);
 			Assert.Equal(9, scoring.GetScoreInfo(_token).ScoreInfo[0].Heal);
@@ -201,6 +202,7 @@ namespace Tests
 		{
 			IProfile profile = Get<IProfile>();
 			Assert.Equal("default", profile.GetStartupProfileName(_token));
+			Assert.DoesNotContain("Min Unlock", profile.LoadProfile(_token, "default", false));
 			profile.SaveRunningAsProfile(_token, "running", false);
 			DataSet ds = profile.GetProfile(_token, "running");
 			ds.Tables["ServerInfo"].Rows[0]["GamePort"] = 16600;

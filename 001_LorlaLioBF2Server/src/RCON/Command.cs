@@ -220,7 +220,7 @@ namespace LorlaLio.BF2.Server.RCON
 
 		public dsdGameInfo GetGameInfo()
 		{
-			string[] cmdArray ="exec sv.getServerName,exec sv.Password,exec sv.getAllowFreeCam,exec sv.getAllowExternalViews,exec sv.getAllowNoseCam,exec sv.getHitIndicator,exec sv.maxPlayers,exec sv.getNumPlayersNeededToStart,exec sv.getStartDelay,exec sv.getEndDelay,exec sv.getSpawnTime,exec sv.getManDownTime,exec sv.getTicketRatio,exec sv.getRoundsPerMap,exec sv.getTimeLimit,exec sv.getScoreLimit,exec sv.getSoldierFriendlyFire,exec sv.getVehicleFriendlyFire,exec sv.getSoldierSplashFriendlyFire,exec sv.getVehicleSplashFriendlyFire,exec sv.getTKPunishEnabled,exec sv.getTKNumPunishToKick,exec sv.getTKPunishByDefault,exec sv.getVoteTime,exec sv.getVotingEnabled,exec sv.getMinPlayersForVoting,exec sv.getTimeBeforeRestartMap,exec sv.getAutoBalanceTeam,exec sv.getTeamRatioPercent,exec sv.getAutoRecord,exec sv.getDemoIndexURL,exec sv.getDemoDownloadURL,exec sv.getAutoDemoHook,exec sv.getSponsorText,exec sv.getSponsorLogoURL,exec sv.getAdminScript,exec sv.getWelcomeMessage,exec sv.EndOfRoundDelay,exec sv.NotEnoughPlayersRestartDelay,exec sv.CommunityLogoURL,exec sv.autoBalanceTeam,exec sv.useGlobalRank,exec sv.useGlobalUnlocks,exec sv.radioSpamInterval,exec sv.radioMaxSpamFlagCount,exec sv.radioBlockedDurationTime,exec sv.demoQuality,exec sv.numReservedSlots,exec sv.friendlyFireWithMines,mm printRunningConfig,exec sv.teamVoteOnly,exec sv.coopBotRatio,exec sv.coopBotCount,exec sv.coopBotDifficulty,exec sv.MaxRank,exec sv.MinUnlockLevel,exec sv.MaxUnlockLevel".Split(',');
+			string[] cmdArray ="exec sv.getServerName,exec sv.Password,exec sv.getAllowFreeCam,exec sv.getAllowExternalViews,exec sv.getAllowNoseCam,exec sv.getHitIndicator,exec sv.maxPlayers,exec sv.getNumPlayersNeededToStart,exec sv.getStartDelay,exec sv.getEndDelay,exec sv.getSpawnTime,exec sv.getManDownTime,exec sv.getTicketRatio,exec sv.getRoundsPerMap,exec sv.getTimeLimit,exec sv.getScoreLimit,exec sv.getSoldierFriendlyFire,exec sv.getVehicleFriendlyFire,exec sv.getSoldierSplashFriendlyFire,exec sv.getVehicleSplashFriendlyFire,exec sv.getTKPunishEnabled,exec sv.getTKNumPunishToKick,exec sv.getTKPunishByDefault,exec sv.getVoteTime,exec sv.getVotingEnabled,exec sv.getMinPlayersForVoting,exec sv.getTimeBeforeRestartMap,exec sv.getAutoBalanceTeam,exec sv.getTeamRatioPercent,exec sv.getAutoRecord,exec sv.getDemoIndexURL,exec sv.getDemoDownloadURL,exec sv.getAutoDemoHook,exec sv.getSponsorText,exec sv.getSponsorLogoURL,exec sv.getAdminScript,exec sv.getWelcomeMessage,exec sv.EndOfRoundDelay,exec sv.NotEnoughPlayersRestartDelay,exec sv.CommunityLogoURL,exec sv.autoBalanceTeam,exec sv.useGlobalRank,exec sv.useGlobalUnlocks,exec sv.radioSpamInterval,exec sv.radioMaxSpamFlagCount,exec sv.radioBlockedDurationTime,exec sv.demoQuality,exec sv.numReservedSlots,exec sv.friendlyFireWithMines,mm printRunningConfig,exec sv.teamVoteOnly,exec sv.noVehicles,exec sv.coopBotRatio,exec sv.coopBotCount,exec sv.coopBotDifficulty,exec sv.MaxRank,exec sv.MinUnlockLevel,exec sv.MaxUnlockLevel".Split(',');
 			
 			//Send Commands in a batch.
 			System.Collections.Hashtable ht = SendBatch(cmdArray);
@@ -370,7 +370,7 @@ namespace LorlaLio.BF2.Server.RCON
 			}
 
 			//Voting BF2CC Patch
-            if (!drGI.IsVotingEnableTeamOnlyNull()) { cmdArray.Add(String.Format("exec sv.teamVoteOnly {0}", drGI.VotingEnableTeamOnly)); }
+            if (!drGI.IsVotingEnableTeamOnlyNull()) { cmdArray.Add(String.Format("exec sv.teamVoteOnly {0}", Convert.ToInt32(drGI.VotingEnableTeamOnly))); }
 
 			//Co-Op
 			if(!drGI.IsCoopBotCountNull()) { cmdArray.Add(String.Format("exec sv.coopBotCount {0}", drGI.CoopBotCount)); }
@@ -624,7 +624,7 @@ namespace LorlaLio.BF2.Server.RCON
 
             cmdArray.Add(String.Format("exec sv.setVOIPEnabled \"{0}\"", Convert.ToInt32(drVI.IsEnabled)));
             cmdArray.Add(String.Format("exec sv.setVOIPQuality \"{0}\"", drVI.Quality));
-            cmdArray.Add(String.Format("exec sv.setVOIPServerRemote \"{0}\"", drVI.IsRemote));
+            cmdArray.Add(String.Format("exec sv.setVOIPServerRemote \"{0}\"", Convert.ToInt32(drVI.IsRemote)));
             cmdArray.Add(String.Format("exec sv.setVOIPServerRemoteIP \"{0}\"", QuotedArg(drVI.ServerRemoteIP)));
             cmdArray.Add(String.Format("exec sv.setVOIPServerPort \"{0}\"", drVI.ServerPort));
             cmdArray.Add(String.Format("exec sv.setVOIPBFClientPort \"{0}\"", drVI.BFClientPort));
@@ -648,7 +648,7 @@ namespace LorlaLio.BF2.Server.RCON
             {
                 throw new VersionNotFoundException("ERROR! BF2CC does NOT Support ModManager Basic R-Con Logins!\nBF2CC ONLY Supports full access R-Con Logins!\n\nYou will now be Disconnected!");
             }
-            string[] MapList = RetVal.Split('\n');
+            string[] MapList = RetVal.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
             dsdMapInfo dsMaps = new dsdMapInfo();
             dsdMapInfo.RunningMapsRow drRM;
@@ -931,11 +931,11 @@ namespace LorlaLio.BF2.Server.RCON
 
 			System.Collections.ArrayList cmdArray = new System.Collections.ArrayList();
 			
-			cmdArray.Add(String.Format("exec sv.getInterfaceIP \"{0}\"", QuotedArg(drSI.GameIP)));
-			cmdArray.Add(String.Format("exec sv.getGameSpyPort \"{0}\"", drSI.GamespyPort));
+			cmdArray.Add(String.Format("exec sv.interfaceIP \"{0}\"", QuotedArg(drSI.GameIP)));
+			cmdArray.Add(String.Format("exec sv.gameSpyPort \"{0}\"", drSI.GamespyPort));
 			cmdArray.Add(String.Format("exec sv.internet \"{0}\"", Convert.ToInt32(drSI.IsInternet)));
 			cmdArray.Add(String.Format("exec sv.allowNATNegotiation {0}", Convert.ToInt32(drSI.AllowNATNegotiate)));
-			cmdArray.Add(String.Format("exec sv.getPunkBuster \"{0}\"", Convert.ToInt32(drSI.PunkbusterEnabled)));
+			cmdArray.Add(String.Format("exec sv.punkBuster \"{0}\"", Convert.ToInt32(drSI.PunkbusterEnabled)));
 
 			this.SendBatch((string[])cmdArray.ToArray(System.Type.GetType("System.String")));
 		}

@@ -1035,7 +1035,7 @@ namespace LorlaLio.BF2.Server.Globals
             if (drGameInfo.IsUnlockLevelMinNull())
                 sw.WriteLine("sv.MinUnlockLevel 0");
             else
-                sw.WriteLine("sv.MinUnlockLevel {0}", drGameInfo.UnlockLevelMin);
+                sw.WriteLine("sv.MinUnlockLevel {0}", Convert.ToInt32(drGameInfo.UnlockLevelMin));
             
             if (RankedServer)
             {
