@@ -57,6 +57,16 @@ namespace Tests
 			return this;
 		}
 
+		/// <summary>Ends the daemon and its game server with -kill, then starts the daemon again with the switches.</summary>
+		public void Again(string Switches)
+		{
+			Run("-kill", "").WaitForExit(10000);
+			Process.WaitForExit(10000);
+			Process = Run(Switches, "");
+			if(!Within(15, () => { try { return Login() != null; } catch { return false; } }))
+				throw new InvalidOperationException("The daemon did not start again.");
+		}
+
 		public T Get<T>(string Service)
 		{
 			return (T)RemotingServices.Connect(typeof(T), string.Format("tcp://127.0.0.1:{0}/BF2/{1}.soap", Port, Service));

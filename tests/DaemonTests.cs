@@ -32,6 +32,7 @@ namespace Tests
 				Assert.True(help.WaitForExit(10000));
 				Assert.Contains("-configdaemon", output);
 				Assert.Contains("Unsupported command line parameters passed: bogus", output);
+				Assert.True(d.Run("", "").WaitForExit(10000)); // a second daemon on the same port ends
 			}
 		}
 
@@ -66,7 +67,10 @@ namespace Tests
 				string pid = File.ReadAllText(d.Folder + "bf2.pid");
 				process.Restart(token);
 				Assert.True(process.IsRunning(token));
-				Assert.NotEqual(pid, File.ReadAllText(d.Folder + "bf2.pid"));
+				string restarted = File.ReadAllText(d.Folder + "bf2.pid");
+				Assert.NotEqual(pid, restarted);
+				Process.GetProcessById(int.Parse(restarted)).Kill(); // a crash after a restart restarts it again
+				Assert.True(DaemonHost.Within(10, () => File.ReadAllText(d.Folder + "bf2.pid") != restarted && GameFolder.Answers(d.Game.Port)));
 				process.Shutdown(token);
 				Assert.False(process.IsRunning(token));
 				Assert.True(DaemonHost.Within(5, () => !GameFolder.Answers(d.Game.Port)));
@@ -81,10 +85,13 @@ namespace Tests
 		[Fact]
 		public void DaemonRestartsItselfOnTheSamePort()
 		{
-			using(DaemonHost d = new DaemonHost().Start("-showlog"))
+			using(DaemonHost d = new DaemonHost().Start("-showlog -autostart"))
 			{
+				Assert.True(DaemonHost.Within(10, () => File.Exists(d.Folder + "bf2.pid")));
+				string game = File.ReadAllText(d.Folder + "bf2.pid").Trim();
 				d.Get<IDaemon>("Daemon").Restart(d.Login());
 				Assert.True(d.Process.WaitForExit(10000));
+				Assert.False(Directory.Exists("/proc/" + game)); // the game server was stopped first
 				Assert.True(DaemonHost.Within(15, () => { try { return d.Login() != null; } catch { return false; } }));
 				Assert.Contains("-showlog", d.Get<IDaemon>("Daemon").GetDaemonInfo(d.Login()).DaemonInfo[0].DaemonArgsPassed);
 			}
@@ -95,7 +102,7 @@ namespace Tests
 		{
 			string alt = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "alt" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(alt);
-			using(DaemonHost d = new DaemonHost().Start(string.Format("-notitan +config {0}/server.con +mapList {0}/maps.con", alt)))
+			using(DaemonHost d = new DaemonHost().Start(string.Format("-notitan +config {0}/server.con +mapList {0}/maps.con +pbpath {0}/pb", alt)))
 			{
 				string token = d.Login();
 				Assert.Equal("gpm_cq/32,", d.Get<IMap>("Map").GetMapList(token).AvailMapList.Select("MapName='suez_canal'")[0]["GameModes"]);
@@ -111,6 +118,8 @@ namespace Tests
 				Assert.Contains("sv.serverName", File.ReadAllText(alt + "/server.con"));
 				Assert.Contains("maplist.append", File.ReadAllText(alt + "/maps.con"));
 				Assert.Contains("Stand-in Server", d.Get<ICustom>("Custom").ExecCommand(token, "exec sv.serverName"));
+				Assert.Equal("pb000000.png", d.Get<IPunkbuster>("Punkbuster").RequestScreenshot(token, "Alpha", 320, 240, 50, 50, 1));
+				Assert.True(DaemonHost.Within(5, () => d.Get<IPunkbuster>("Punkbuster").GetListScreenshots(token, "").Length == 1));
 				process.Shutdown(token);
 
 				d.Run("-kill", "").WaitForExit(10000);
@@ -138,7 +147,45 @@ namespace Tests
 					string slaveToken = slave.Login("synced", "pw");
 					IUser slaveUser = slave.Get<IUser>("User");
 					Assert.Throws<ApplicationException>(() => slaveUser.SaveUsers(slaveToken, slaveUser.GetUsers(slaveToken)));
+					slave.Get<IDaemon>("Daemon").Restart(slaveToken); // restarted, it is still a slave
+					Assert.True(slave.Process.WaitForExit(10000));
+					Assert.True(DaemonHost.Within(15, () => { try { return slave.Login("synced", "pw") != null; } catch { return false; } }));
+					Assert.Throws<ApplicationException>(() => slaveUser.SaveUsers(slave.Login("synced", "pw"), slaveUser.GetUsers(slave.Login("synced", "pw"))));
 				}
+			}
+		}
+
+		[Fact]
+		public void StartupProfileAcrossDaemonStarts()
+		{
+			using(DaemonHost d = new DaemonHost().Start())
+			{
+				string token = d.Login();
+				IProfile profile = d.Get<IProfile>("Profile");
+				DataSet custom = profile.GetProfile(token, "default");
+				custom.Tables["GameInfo"].Rows[0]["CustomCommands"] = "sv.teamRatioPercent 77\r\nsv.coopBotCount 8";
+				profile.SaveProfile(token, "default", custom, true);
+				d.Get<IProcess>("Process").Start(token);
+				Assert.True(DaemonHost.Within(10, () => GameFolder.Answers(d.Game.Port)));
+				Assert.Equal("77", d.Get<ICustom>("Custom").ExecCommand(token, "exec sv.teamRatioPercent"));
+				profile.SaveRunningAsProfile(token, "running", true);
+
+				d.Again("-autostart");
+				token = d.Login();
+				Assert.True(DaemonHost.Within(15, () => d.Get<IServer>("Server").GetLastGameStatus(d.Login()) > 0));
+				DataSet coop = profile.GetProfile(token, "running");
+				coop.Tables["RunningMaps"].Rows[0]["GameMode"] = "gpm_coop";
+				profile.SaveProfile(token, "coop", coop, true);
+
+				d.Again("-autostart -nocoop"); // the refused start is logged, the daemon serves
+				token = d.Login();
+				profile.SaveProfile(token, "coop", profile.GetProfile(token, "running"), true);
+				IProcess process = d.Get<IProcess>("Process");
+				process.Start(token);
+				Assert.True(DaemonHost.Within(10, () => GameFolder.Answers(d.Game.Port)));
+				profile.DeleteProfile(token, "coop");
+				Assert.Equal("default", profile.GetStartupProfileName(token));
+				process.Restart(token);
 			}
 		}
 

@@ -38,17 +38,21 @@ namespace LorlaLio.BF2.Server
          restart.Start();
       }
 
-      // Frees the daemon port once the client has its answer, starts a new daemon with the arguments this one
-      // was started with, and ends this one.
+      // Stops the game server and frees the daemon port once the client has its answer, starts a new daemon
+      // with the arguments this one was started with, and ends this one.
       private static void RestartDaemon()
       {
          Thread.Sleep(1000);
+         if(Globals.ProcessManager.IsRunning())
+            Globals.ProcessManager.Kill();
          ChannelServices.UnregisterChannel(ChannelServices.GetChannel("BF2CC"));
          string exe=Assembly.GetExecutingAssembly().Location;
+         string[] args=Environment.GetCommandLineArgs();
+         string argsGiven=string.Join(" ",args,1,args.Length-1);
          if(Type.GetType("Mono.Runtime")!=null)
-            System.Diagnostics.Process.Start("mono","\""+exe+"\" "+Settings.DaemonArgsPassed);
+            System.Diagnostics.Process.Start("mono","\""+exe+"\" "+argsGiven);
          else
-            System.Diagnostics.Process.Start(exe,Settings.DaemonArgsPassed);
+            System.Diagnostics.Process.Start(exe,argsGiven);
          Settings.TerminateDaemon=true;
       }
       #endregion

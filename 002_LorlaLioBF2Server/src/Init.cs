@@ -74,7 +74,8 @@ namespace LorlaLio.BF2.Server
 															   "autostart","playerlimit","skipportchecks","kill",
 															   "pbscreentimeout","provider","region","type",
 															   "notitan","overlaypath","help","nocoop",
-															   "masterserver","masterserveruser","masterserverpassword"});
+															   "masterserver","masterserveruser","masterserverpassword",
+															   "pbpath","debugiga","doquickgc"});
 
 			if(_args["help"]!=null || !File.Exists(Util.Path.RootPath + "config.xml"))
 			{
@@ -306,6 +307,7 @@ namespace LorlaLio.BF2.Server
 
 						Globals.Log.WriteLog("","");
 						Globals.Log.WriteLog("",">>>>> FATAL ERROR: Daemon IP and port combination in use. (Shutting down)");
+						Settings.TerminateDaemon = true;
 						return;
 					} catch {
 						Globals.Log.WriteLog("","(Passed)");
@@ -517,7 +519,11 @@ namespace LorlaLio.BF2.Server
 			}
 			if(AutoStart)
 			{
-				Globals.ProcessManager.Start();
+				try {
+					Globals.ProcessManager.Start();
+				} catch(Exception eAS) {
+					Globals.Log.WriteLog("","Could not start the game server: " + eAS.Message);
+				}
 			}
 		}
 
@@ -529,6 +535,7 @@ namespace LorlaLio.BF2.Server
 			Globals.Log.WriteLog("","");
 			Globals.Log.WriteLog("",">>>>> Daemon init has terminated.");
 			Globals.Log.WriteLog("",">>>>> Please fix the error and restart.");
+			Settings.TerminateDaemon = true;
 		}
 
 		private static void DoGC()

@@ -22,6 +22,8 @@ namespace LorlaLio.BF2.Server
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_CreateProfiles");
 			Util.Profile.DeleteProfile(ProfileName);
+			if (Settings.StartupProfileName == ProfileName)
+				Settings.StartupProfileName = "default";
 			Globals.Log.WriteLog(Token, string.Format("Profile {0} deleted", ProfileName));
 		}
 
@@ -46,7 +48,12 @@ namespace LorlaLio.BF2.Server
 		public void SaveRunningAsProfile(string Token, string ProfileName, bool LoadOnStart)
 		{
 			Sessions.CheckSession(Token, "r_Administrator", "r_CreateProfiles");
-			Util.Profile.SaveRunningAsProfile(ProfileName, Sessions.GetUserCommand(Token));
+			// Keep the console settings the daemon uses, so that this profile can be loaded on start
+			DataSet ds = Util.Profile.GetRunningProfile(Sessions.GetUserCommand(Token));
+			ds.Tables["ServerInfo"].Rows[0]["RCONIP"] = Settings.RCONIP;
+			ds.Tables["ServerInfo"].Rows[0]["RCONPort"] = Settings.RCONPort;
+			ds.Tables["ServerInfo"].Rows[0]["RCONPassword"] = Settings.RCONPassword;
+			Util.Profile.SaveProfile(ProfileName, ds);
 			Globals.Log.WriteLog(Token, string.Format("Running settings saved as profile {0}", ProfileName));
 			if (LoadOnStart)
 				SetStartupProfile(Token, ProfileName);

@@ -13,7 +13,7 @@ namespace LorlaLio.BF2.Server.Util
 		private string _arguments;
 		private string _key;
 		public event evtProcessTerminated ProcessTerminated;
-		private Process _process = new Process();
+		private Process _process;
 		private ProcStatus _procStatus = ProcStatus.Stopped;
 		public event evtProcessStarted ProcessStarted;
 		private bool _autoRestart = false;
@@ -27,8 +27,6 @@ namespace LorlaLio.BF2.Server.Util
 			_key = Key;
 			_filename = Filename;
 			_arguments = Arguments;
-			_process.EnableRaisingEvents = true;
-			_process.Exited += new EventHandler(_process_Exited);
 		}
 
 		/// <summary>
@@ -127,6 +125,10 @@ namespace LorlaLio.BF2.Server.Util
 				}
 				psi.Arguments = _arguments;
 				psi.WorkingDirectory = System.IO.Path.GetDirectoryName(_filename);
+				// A new process object for each start, so that each run's exit is seen
+				_process = new Process();
+				_process.EnableRaisingEvents = true;
+				_process.Exited += new EventHandler(_process_Exited);
 				_process.StartInfo = psi;
 				_process.Start();
 				if(ProcessStarted != null) {
@@ -162,6 +164,10 @@ namespace LorlaLio.BF2.Server.Util
 
 		private void _process_Exited(object sender, EventArgs e)
 		{
+			// An earlier run that ends late changes nothing
+			if(sender != _process) {
+				return;
+			}
 			ProcStatus procStatus = _procStatus;
 			_procStatus = ProcStatus.Stopped;
 			if(ProcessTerminated != null) {

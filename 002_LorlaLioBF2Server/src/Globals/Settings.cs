@@ -68,7 +68,7 @@ namespace LorlaLio.BF2.Server.Globals
 
         public static string PBScreenshotFolder
         {
-            get { return string.Format("{0}{1}pb{1}svss{1}", BF2ServerFolder, Path.DirectorySeparatorChar); }
+            get { return AltPBFolder != "" ? string.Format("{0}{1}svss{1}", AltPBFolder.TrimEnd(Path.DirectorySeparatorChar), Path.DirectorySeparatorChar) : string.Format("{0}{1}pb{1}svss{1}", BF2ServerFolder, Path.DirectorySeparatorChar); }
         }
 
         public static dsdServerSnap LastServerSnap
@@ -624,7 +624,7 @@ namespace LorlaLio.BF2.Server.Globals
             DataSet tmpDs = new DataSet();
             try
             {
-                tmpDs.ReadXml(Util.Profile.GetProfileFilename(Settings.StartupProfileName));
+                tmpDs = Util.Profile.GetProfile(Settings.StartupProfileName);
             }
             catch
             {
@@ -633,7 +633,7 @@ namespace LorlaLio.BF2.Server.Globals
                     try
                     {
                         Log.WriteLog("", "Error loading the startup profile, attempting open of the default profile...");
-                        tmpDs.ReadXml(Util.Profile.GetProfileFilename("default"));
+                        tmpDs = Util.Profile.GetProfile("default");
                         Log.WriteLog("", "Default profile loaded!");
                     }
                     catch
@@ -1076,8 +1076,8 @@ namespace LorlaLio.BF2.Server.Globals
                 if (drGameInfo.CustomCommands.Length > 0)
                 {
                     ccV = drGameInfo.CustomCommands;
-                    ccV = ccV.Replace("\n", "");
-                    cccmds = ccV.Split('\r');
+                    ccV = ccV.Replace("\r\n", "\r");
+                    cccmds = ccV.Split('\r', '\n');
                     foreach (string s in cccmds)
                     {
                         string line = s.ToLower();
@@ -1183,12 +1183,14 @@ namespace LorlaLio.BF2.Server.Globals
                 {
                     string MSG = "ERROR! You do NOT have Permission to run this server in Coop Mode. Please edit your Map List and remove the \"gpm_coop\" mode.";
                     Log.WriteLog("", MSG, 108);
+                    fs.Close();
                     throw new ApplicationException(MSG);
                 }
                 if ((drMap.GameMode.ToLower() == "gpm_ti") && !TitanModeAllowed)
                 {
                     string MSG = "ERROR! You do NOT have Permission to run this server in Titan Mode. Please edit your Map List and remove the \"gpm_ti\" mode.";
                     Log.WriteLog("", MSG, 109);
+                    fs.Close();
                     throw new ApplicationException(MSG);
                 }
                 //Fix these maps due to the handling of Spaces in the original BF2 server
