@@ -159,11 +159,15 @@ namespace Tests
 		[Fact]
 		public void SmartBalanceSwitchesDeadPlayers()
 		{
-			AutoAdmin(s => { s.AutoAdmin[0].SmartBalanceEnabled = true; s.AutoAdmin[0].SmartBalanceThreshold = 2; });
+			// a threshold below 2 is refused: no one is switched until it is 2 again
+			AutoAdmin(s => { s.AutoAdmin[0].SmartBalanceEnabled = true; s.AutoAdmin[0].SmartBalanceThreshold = 1; });
 			_d.Get<IGame>("Game").SetAutoBalanceTeam(_token, false); // smart balance stands in for the server's own
 			string[][] players = Enumerable.Range(51, 5).Select(i => GameFolder.Player(i, "P" + i, 1, "t" + i)).ToArray();
 			foreach(string[] p in players.Take(4)) p[8] = "0";
 			_d.Game.Players(players.Concat(new[] { GameFolder.Player(56, "P56", 2, "t56") }).ToArray());
+			System.Threading.Thread.Sleep(6000);
+			Assert.Single(_d.Get<IPlayer>("Player").GetPlayerList(_token).PlayerList.Select("Team=2"));
+			AutoAdmin(s => { s.AutoAdmin[0].SmartBalanceEnabled = true; s.AutoAdmin[0].SmartBalanceThreshold = 2; });
 			Assert.True(DaemonHost.Within(15, () => _d.Get<IPlayer>("Player").GetPlayerList(_token).PlayerList.Select("Team=2").Length == 3));
 			Assert.True(_d.Get<IPlayer>("Player").GetPlayerList(_token).PlayerList.Select("Team=2 AND IsAlive=true").Length == 1);
 		}

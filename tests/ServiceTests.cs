@@ -96,7 +96,11 @@ namespace Tests
 		public void PauseCountsDownToTheAutomaticUnpause()
 		{
 			Get<IServer>().Pause(_token);
-			Assert.True(DaemonHost.Within(40, () => _d.Game.CommandsLog().Contains("The Server will UNPAUSE in: 2 minutes and 30 seconds")));
+			Get<IServer>().Pause(_token); // a second pause restarts the countdown, it does not add one
+			string notice = "The Server will UNPAUSE in: 2 minutes and 30 seconds";
+			Assert.True(DaemonHost.Within(40, () => _d.Game.CommandsLog().Contains(notice)));
+			System.Threading.Thread.Sleep(1000);
+			Assert.Single(_d.Game.CommandsLog().Split('\n'), l => l.Contains(notice));
 			Get<IServer>().Unpause(_token);
 		}
 
@@ -302,8 +306,11 @@ namespace Tests
 			Assert.Contains("r_Kick", user.GetAvailProperties(_token).Properties.Rows.Cast<dsdProperties.PropertiesRow>().Select(p => p.PropName));
 			dsdUsers users = user.GetUsers(_token);
 			users.Users.AddUsersRow("guest", Password.GenerateMD5Hash("guest"), true, "No roles", null);
+			users.Users.AddUsersRow("sleeper", Password.GenerateMD5Hash("sleeper"), false, "Disabled", null);
 			user.SaveUsers(_token, users);
+			Assert.Throws<System.Security.SecurityException>(() => _d.Login("sleeper", "sleeper"));
 			string guest = _d.Login("guest", "guest");
+			Assert.All(Get<ISession>().GetProperties(guest).Tables[0].Rows.Cast<DataRow>(), r => Assert.Equal(guest, r["Token"]));
 			Assert.Throws<PermissionException>(() => Get<IPlayer>().KickPlayerByID(guest, 1));
 			Assert.Throws<PermissionException>(() => user.GetUsers(guest));
 			Assert.Throws<SessionException>(() => Get<IGame>().GetGameInfo("unknown"));

@@ -27,7 +27,7 @@ namespace LorlaLio.BF2.Server
 		/// <returns>The session token</returns>
 		public string Login(string Username, string PasswordHash, string ClientVersion)
 		{
-			if (!Security.IsValidPassword(Username, PasswordHash))
+			if (!Security.IsValidPassword(Username, PasswordHash) || Users.GetUserRow(Username)["Enabled"].Equals(false))
 			{
 				Globals.Log.WriteLog("", Username, "Failed login");
 				throw new System.Security.SecurityException("Username or password invalid.");

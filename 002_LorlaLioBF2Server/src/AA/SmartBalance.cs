@@ -16,7 +16,7 @@ namespace LorlaLio.BF2.Server.AA
             get { return _triggerThreshold; }
             set
             {
-                if (_triggerThreshold < 2) throw (new ApplicationException("You cannot switch players with an imbalance less than 2"));
+                if (value < 2) throw (new ApplicationException("You cannot switch players with an imbalance less than 2"));
                 _triggerThreshold = value;
             }
         }

@@ -272,7 +272,10 @@ namespace LorlaLio.BF2.Server.Globals
 		public static DataSet GetProperties(string Token)
 		{
 			DataSet dsProps = new DataSet();
-			dsProps.Tables.Add(_dsSessions.Properties.Copy());
+			DataTable dtProps = _dsSessions.Properties.Clone();
+			foreach (DataRow dr in _dsSessions.Properties.Select("Token='" + Token.ToUpper().Replace("'", "''") + "'"))
+				dtProps.ImportRow(dr);
+			dsProps.Tables.Add(dtProps);
 			return dsProps;
 		}
 

@@ -333,6 +333,7 @@ namespace LorlaLio.BF2.Server.Globals
         private static Thread _unpauseTimer = null;
         public static void StartUnPauseTimer()
         {
+            StopUnPauseTimer();
             try
             {
                 _unpauseTimer = new Thread(new ThreadStart(Settings.DoUnpause));
