@@ -57,14 +57,13 @@ namespace Tests
 			return this;
 		}
 
-		/// <summary>Ends the daemon and its game server with -kill, then starts the daemon again with the switches.</summary>
-		public void Again(string Switches)
+		/// <summary>Ends the daemon and its game server with -kill, then starts the daemon again with the switches and logs in.</summary>
+		public string Again(string Switches)
 		{
 			Run("-kill", "").WaitForExit(10000);
 			Process.WaitForExit(10000);
 			Process = Run(Switches, "");
-			if(!Within(15, () => { try { return Login() != null; } catch { return false; } }))
-				throw new InvalidOperationException("The daemon did not start again.");
+			return LoginWithin(15);
 		}
 
 		public T Get<T>(string Service)
@@ -76,6 +75,15 @@ namespace Tests
 		{
 			ISession session = Get<ISession>("Session");
 			return session.Login(Username, Password.GeneratePasswordHash(session.GetChallengeHash(Username), Pass), "tests");
+		}
+
+		/// <summary>Logs in as soon as the daemon serves, waiting at most the given seconds.</summary>
+		public string LoginWithin(int Seconds, string Username = "admin", string Pass = "admin")
+		{
+			string token = null;
+			if(!Within(Seconds, () => { try { token = Login(Username, Pass); return true; } catch { return false; } }))
+				throw new InvalidOperationException("The daemon does not serve.");
+			return token;
 		}
 
 		/// <summary>Waits until the condition holds, at most the given seconds.</summary>

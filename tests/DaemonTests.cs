@@ -92,8 +92,7 @@ namespace Tests
 				d.Get<IDaemon>("Daemon").Restart(d.Login());
 				Assert.True(d.Process.WaitForExit(10000));
 				Assert.False(Directory.Exists("/proc/" + game)); // the game server was stopped first
-				Assert.True(DaemonHost.Within(15, () => { try { return d.Login() != null; } catch { return false; } }));
-				Assert.Contains("-showlog", d.Get<IDaemon>("Daemon").GetDaemonInfo(d.Login()).DaemonInfo[0].DaemonArgsPassed);
+				Assert.Contains("-showlog", d.Get<IDaemon>("Daemon").GetDaemonInfo(d.LoginWithin(15)).DaemonInfo[0].DaemonArgsPassed);
 			}
 		}
 
@@ -149,8 +148,8 @@ namespace Tests
 					Assert.Throws<ApplicationException>(() => slaveUser.SaveUsers(slaveToken, slaveUser.GetUsers(slaveToken)));
 					slave.Get<IDaemon>("Daemon").Restart(slaveToken); // restarted, it is still a slave
 					Assert.True(slave.Process.WaitForExit(10000));
-					Assert.True(DaemonHost.Within(15, () => { try { return slave.Login("synced", "pw") != null; } catch { return false; } }));
-					Assert.Throws<ApplicationException>(() => slaveUser.SaveUsers(slave.Login("synced", "pw"), slaveUser.GetUsers(slave.Login("synced", "pw"))));
+					slaveToken = slave.LoginWithin(15, "synced", "pw");
+					Assert.Throws<ApplicationException>(() => slaveUser.SaveUsers(slaveToken, slaveUser.GetUsers(slaveToken)));
 				}
 			}
 		}
@@ -170,15 +169,13 @@ namespace Tests
 				Assert.Equal("77", d.Get<ICustom>("Custom").ExecCommand(token, "exec sv.teamRatioPercent"));
 				profile.SaveRunningAsProfile(token, "running", true);
 
-				d.Again("-autostart");
-				token = d.Login();
-				Assert.True(DaemonHost.Within(15, () => d.Get<IServer>("Server").GetLastGameStatus(d.Login()) > 0));
+				token = d.Again("-autostart");
+				Assert.True(DaemonHost.Within(15, () => d.Get<IServer>("Server").GetLastGameStatus(token) > 0));
 				DataSet coop = profile.GetProfile(token, "running");
 				coop.Tables["RunningMaps"].Rows[0]["GameMode"] = "gpm_coop";
 				profile.SaveProfile(token, "coop", coop, true);
 
-				d.Again("-autostart -nocoop"); // the refused start is logged, the daemon serves
-				token = d.Login();
+				token = d.Again("-autostart -nocoop"); // the refused start is logged, the daemon serves
 				profile.SaveProfile(token, "coop", profile.GetProfile(token, "running"), true);
 				IProcess process = d.Get<IProcess>("Process");
 				process.Start(token);

@@ -50,9 +50,10 @@ namespace LorlaLio.BF2.Server
 			Sessions.CheckSession(Token, "r_Administrator", "r_CreateProfiles");
 			// Keep the console settings the daemon uses, so that this profile can be loaded on start
 			DataSet ds = Util.Profile.GetRunningProfile(Sessions.GetUserCommand(Token));
-			ds.Tables["ServerInfo"].Rows[0]["RCONIP"] = Settings.RCONIP;
-			ds.Tables["ServerInfo"].Rows[0]["RCONPort"] = Settings.RCONPort;
-			ds.Tables["ServerInfo"].Rows[0]["RCONPassword"] = Settings.RCONPassword;
+			DataRow serverInfo = ds.Tables["ServerInfo"].Rows[0];
+			serverInfo["RCONIP"] = Settings.RCONIP;
+			serverInfo["RCONPort"] = Settings.RCONPort;
+			serverInfo["RCONPassword"] = Settings.RCONPassword;
 			Util.Profile.SaveProfile(ProfileName, ds);
 			Globals.Log.WriteLog(Token, string.Format("Running settings saved as profile {0}", ProfileName));
 			if (LoadOnStart)
