@@ -162,11 +162,12 @@ namespace Tests
 				string token = d.Login();
 				IProfile profile = d.Get<IProfile>("Profile");
 				DataSet custom = profile.GetProfile(token, "default");
-				custom.Tables["GameInfo"].Rows[0]["CustomCommands"] = "sv.teamRatioPercent 77\r\nsv.coopBotCount 8";
+				custom.Tables["GameInfo"].Rows[0]["CustomCommands"] = "sv.teamRatioPercent 77\r\nsv.coopBotCount 8\r\nsv.sponsorText \"Mixed Case\"";
 				profile.SaveProfile(token, "default", custom, true);
 				d.Get<IProcess>("Process").Start(token);
 				Assert.True(DaemonHost.Within(10, () => GameFolder.Answers(d.Game.Port)));
 				Assert.Equal("77", d.Get<ICustom>("Custom").ExecCommand(token, "exec sv.teamRatioPercent"));
+				Assert.Equal("Mixed Case", d.Get<ICustom>("Custom").ExecCommand(token, "exec sv.sponsorText"));
 				profile.SaveRunningAsProfile(token, "running", true);
 
 				token = d.Again("-autostart");

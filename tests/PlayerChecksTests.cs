@@ -64,8 +64,8 @@ namespace Tests
 			_d.Game.Players(GameFolder.Player(11, "Boss", 1, "bosshash"), GameFolder.Player(12, "Target", 2, "t12"), GameFolder.Player(13, "Cheater", 2, "t13"),
 				GameFolder.Player(14, "Griefer", 2, "t14"), GameFolder.Player(15, "Visitor", 1, "visitorhash"), GameFolder.Player(16, "Bystander", 1, "t16"));
 			File.AppendAllText(_d.Game.Folder + "chat.txt", Chat(11, "Boss", "!s hello everyone") + Chat(11, "Boss", "!w bystander tk")
-				+ Chat(15, "Visitor", "!k bystander spam") + Chat(11, "Boss", "!k target spam") + Chat(11, "Boss", "!b cheater padding week")
-				+ Chat(11, "Boss", "!b griefer spam 60") + Chat(11, "Boss", "!setnext minsk") + Chat(11, "Boss", "!shownext"));
+				+ Chat(15, "Visitor", "!k bystander spam") + Chat(11, "Boss", "!k .12 spam") + Chat(11, "Boss", "!b cheater padding week")
+				+ Chat(11, "Boss", "!b griefer 60") + Chat(11, "Boss", "!b griefer spam") + Chat(11, "Boss", "!setnext minsk") + Chat(11, "Boss", "!shownext"));
 			Assert.True(DaemonHost.Within(30, () => _d.Game.CommandsLog().Contains("Next map in rotation")));
 			string log = _d.Game.CommandsLog();
 			Assert.Contains("exec game.sayAll \"HELLO EVERYONE\"", log);
@@ -73,10 +73,11 @@ namespace Tests
 			Assert.Contains("visitor not authorized for command !k", log);
 			Assert.Contains("exec admin.nextLevel 2", log);
 			Assert.Contains("Next map in rotation is: Minsk", log);
+			Assert.Contains("ERROR: Command !b syntax", log); // a ban length with no reason
 			Assert.Equal(new[] { "Boss", "Visitor", "Bystander" }, Names());
 			string bans = _d.Get<IPlayer>("Player").GetBanHistory(_token);
-			Assert.Contains("Cheater\t604800", bans);
-			Assert.Contains("Griefer\t600", bans); // 60 minutes, capped by the group's p_MaxBanTime of 10 minutes
+			Assert.Contains("Cheater\t600", bans); // a week, capped by the group's p_MaxBanTime of 10 minutes
+			Assert.Contains("Griefer\t600", bans); // no length, capped the same
 		}
 
 		[Fact]
@@ -85,6 +86,7 @@ namespace Tests
 			AutoAdmin(s => { });
 			Users(u =>
 			{
+				u.GroupProperties.Select("GroupName='Administrators' AND PropName='p_MaxBanTime'")[0]["PropValue"] = "0";
 				u.Users.AddUsersRow("chief", Password.GenerateMD5Hash("chief"), true, "Linked administrator", "Administrators");
 				u.UserProperties.AddUserPropertiesRow("chief", "Hash", "chiefhash");
 			});
@@ -144,7 +146,7 @@ namespace Tests
 				r.HighPingThreshold = 100;
 				r.IdleKickMinutes = 1;
 				r.NegativeScoreKickThreshold = -10;
-				r.SmartBalanceClanTags = "=TAG=";
+				r.SmartBalanceClanTags = "=ABC=, =TAG=";
 			});
 			string[] lagger = GameFolder.Player(41, "Lagger", 1, "t41"), taggedLagger = GameFolder.Player(42, "=TAG=Lagger", 1, "t42");
 			string[] idle = GameFolder.Player(43, "Sleeper", 2, "t43"), negative = GameFolder.Player(44, "Loser", 2, "t44");

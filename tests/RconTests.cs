@@ -186,8 +186,10 @@ namespace Tests
 			profile.SaveRunningAsProfile("", name, false);
 			Assert.Equal("Stand-in Server", profile.GetProfile("", name).Tables["GameInfo"].Rows[0]["ServerName"]);
 			_cmd.ExecCommand("exec sv.setServerName \"Other\"");
+			_cmd.ExecCommand("exec sv.setVOIPQuality 9");
 			Assert.Equal("", profile.LoadProfile("", name, false));
 			Assert.Equal("Stand-in Server", _cmd.ExecCommand("exec sv.serverName"));
+			Assert.Equal(profile.GetProfile("", name).Tables["VOIPInfo"].Rows[0]["Quality"].ToString(), _cmd.ExecCommand("exec sv.VOIPQuality"));
 			profile.DeleteProfile("", name);
 		}
 	}

@@ -313,6 +313,8 @@ namespace Tests
 			Assert.All(Get<ISession>().GetProperties(guest).Tables[0].Rows.Cast<DataRow>(), r => Assert.Equal(guest, r["Token"]));
 			Assert.Throws<PermissionException>(() => Get<IPlayer>().KickPlayerByID(guest, 1));
 			Assert.Throws<PermissionException>(() => user.GetUsers(guest));
+			Assert.Throws<PermissionException>(() => Get<IGame>().SetAutoBalanceTeam(guest, true));
+			Assert.Throws<PermissionException>(() => Get<IDaemon>().RestoreProfiles(guest));
 			Assert.Throws<SessionException>(() => Get<IGame>().GetGameInfo("unknown"));
 			ISession session = Get<ISession>();
 			session.ChangePassword(guest, Password.GenerateMD5Hash("guest"), Password.GenerateMD5Hash("visitor"));

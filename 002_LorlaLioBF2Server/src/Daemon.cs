@@ -73,6 +73,8 @@ namespace LorlaLio.BF2.Server
 
       public void RestoreProfiles(string Token)
       {
+         Sessions.CheckSession(Token,new string[] {"r_Administrator","r_CreateProfiles"});
+
          // Delete all profiles
          Util.Profile.DeleteAllProfiles();
 

@@ -195,7 +195,7 @@ namespace LorlaLio.BF2.Server
       #region SetAutoBalanceTeam
       public void SetAutoBalanceTeam(string Token, bool AutoBalanceTeam)
       {
-         Sessions.CheckSession(Token,new string[] {"r_Everyone"});
+         Sessions.CheckSession(Token,new string[] {"r_Administrator","r_EditProfiles","r_EditBF2Settings"});
          Globals.Log.WriteLog(Token,string.Format("AutoBalanceTeam: {0}",AutoBalanceTeam));
          Sessions.GetUserCommand(Token).SetAutoBalanceTeam(AutoBalanceTeam);
       }

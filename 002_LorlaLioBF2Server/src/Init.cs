@@ -112,12 +112,15 @@ namespace LorlaLio.BF2.Server
 					Globals.Log.WriteLog("","");
 
 					if(badArgs != "") {
+						Settings.TerminateDaemon = true;
 						Globals.Log.WriteLog("","Unsupported command line parameters passed: " + badArgs);
 						return;
 					}
 
-					if(File.Exists(Util.Path.RootPath + "config.xml"))
+					if(File.Exists(Util.Path.RootPath + "config.xml")) {
+						Settings.TerminateDaemon = true;
 						return;
+					}
 				}
 				else
 				{
@@ -274,7 +277,7 @@ namespace LorlaLio.BF2.Server
 			if (_args["lockdemorec"]!=null) Settings.DemoRecordingLocked =true;
 			if (_args["locknetsettings"]!=null) Settings.NetSettingsLocked = true;
 			if (_args["playerlimit"]!=null)
-				if (_args["playerlimit"]!="")Settings.PlayerLimit=Convert.ToInt32(_args["playerlimit"]);
+				if (_args["playerlimit"]!="") { try {Settings.PlayerLimit=Convert.ToInt32(_args["playerlimit"]);} catch {} }
 
 			try {
 			DataSet ds = Util.Profile.GetProfile(LorlaLio.BF2.Server.Globals.Settings.StartupProfileName);
@@ -667,6 +670,8 @@ namespace LorlaLio.BF2.Server
 						Users.SetUsers(users);
 
 						Globals.Log.WriteLog("","Users syncronized with master server");
+					} catch(Exception e) {
+						Globals.Log.WriteLog("","Could not get the users from the master server: " + e.Message);
 					} finally {
 						try {
 							Settings.MasterServerSessionObj.Logout(Settings.MasterServerToken);

@@ -143,6 +143,7 @@ namespace LorlaLio.BF2.Server
                string regex="gpm_[a-zA-Z]*";
 
                line=sr.ReadToEnd();
+               sr.Close();
 
                // DEBUGGING ONLY, output the text that was read.
                Console.WriteLine(line);

@@ -379,7 +379,7 @@ namespace LorlaLio.BF2.Server.RCON
 
 			//Ranked
 			string iMaxRank = "0";
-			if (drGI.MaxRank)
+			if (!drGI.IsMaxRankNull() && drGI.MaxRank)
 				iMaxRank = "1";
 			if(!drGI.IsMaxRankNull()) { cmdArray.Add(String.Format("exec sv.MaxRank {0}", iMaxRank)); }
 

@@ -269,33 +269,35 @@ namespace LorlaLio.BF2.Server.RCON
 
 				evtHandleException OldHandleException = this.HandleException;
 				this.HandleException = null;
+				try {
 				
-				ReadLine(true);										// nag
+					ReadLine(true);										// nag
 				
-				string Salt = ReadLine(true).Substring(17, 16);		// Salt for password
+					string Salt = ReadLine(true).Substring(17, 16);		// Salt for password
 				
-				ReadLine(true);										// EOD
+					ReadLine(true);										// EOD
 				
-				byte[]	TempBytes = Encoding.ASCII.GetBytes(string.Format("{0}{1}", Salt, _password));
-				MD5CryptoServiceProvider md5Hasher = new MD5CryptoServiceProvider();
-				byte[]	hashBytes = md5Hasher.ComputeHash(TempBytes);
-				string	PassHash = BitConverter.ToString(hashBytes).Replace("-", "").ToLower();
+					byte[]	TempBytes = Encoding.ASCII.GetBytes(string.Format("{0}{1}", Salt, _password));
+					MD5CryptoServiceProvider md5Hasher = new MD5CryptoServiceProvider();
+					byte[]	hashBytes = md5Hasher.ComputeHash(TempBytes);
+					string	PassHash = BitConverter.ToString(hashBytes).Replace("-", "").ToLower();
 				 
-				SendLine(string.Format("login {0}", PassHash));
+					SendLine(string.Format("login {0}", PassHash));
 				
-				string LoginResult = ReadLine(true);					// login result
+					string LoginResult = ReadLine(true);					// login result
 				
-				bool LoginSuccess = LoginResult.StartsWith("Authentication successful");
+					bool LoginSuccess = LoginResult.StartsWith("Authentication successful");
 				
-				ReadBlock();										// EOD
+					ReadBlock();										// EOD
 
-				SendLine(string.Format("bf2cc setadminname {0}", _adminName));								// Set adminname
+					SendLine(string.Format("bf2cc setadminname {0}", _adminName));								// Set adminname
 				
-				ReadBlock();
+					ReadBlock();
 				
-				this.HandleException = OldHandleException;
-				
-				return LoginSuccess;
+					return LoginSuccess;
+				} finally {
+					this.HandleException = OldHandleException;
+				}
 			}
 		}
 

@@ -131,8 +131,9 @@ namespace LorlaLio.BF2.Server.Util
 				_process.Exited += new EventHandler(_process_Exited);
 				_process.StartInfo = psi;
 				_process.Start();
-				if(ProcessStarted != null) {
-					ProcessStarted(this);
+				// Unless the program has ended already and its exit has been seen
+				if(_procStatus == ProcStatus.Starting) {
+					_procStatus = ProcStatus.Running;
 				}
 			}
 			catch
@@ -140,7 +141,9 @@ namespace LorlaLio.BF2.Server.Util
 				_procStatus = ProcStatus.Stopped;
 				throw new ApplicationException("The process could not start, check the path to the executable.");
 			}
-			_procStatus = ProcStatus.Running;	
+			if(ProcessStarted != null) {
+				ProcessStarted(this);
+			}
 		}
 
 		/// <summary>

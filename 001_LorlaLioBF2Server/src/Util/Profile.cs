@@ -100,6 +100,7 @@ namespace LorlaLio.BF2.Server.Util
 			cmd.SetGameInfo(GameInfo);
 			cmd.SetScoreInfo(ScoreInfo);
 			cmd.SetMapList(Maps);
+			cmd.SetVOIPInfo(VOIPInfo);
 
 			if(!GameInfo.GameInfo[0].IsShowTKPunishAnnouncementsNull())
 				cmd.ExecCommand("mm setParam mm_tk_punish announcePunishments " + GameInfo.GameInfo[0].ShowTKPunishAnnouncements);

@@ -332,7 +332,7 @@ namespace LorlaLio.BF2.Server.AA
 		}
 		private static String GetPlayerHash(string Name)
 		{
-			if (_dsPlayerList == null) _dsPlayerList = LorlaLio.BF2.Server.Globals.RCON.Cmd.GetPlayerList();
+			_dsPlayerList = LorlaLio.BF2.Server.Globals.RCON.Cmd.GetPlayerList();
 			DataRow[] results = _dsPlayerList.PlayerList.Select(string.Format("Name='{0}'",Name.Replace("'","''"))); 
 			if (results.Length > 0) return results[0]["Hash"].ToString();
 			else return "";

@@ -108,7 +108,7 @@ namespace LorlaLio.BF2.Server.AA
                 {
                     if (sTag.Trim() == "") continue;
 
-                    if (pRow.Name.ToUpper().StartsWith(sTag) || pRow.Name.ToUpper().EndsWith(sTag))
+                    if (pRow.Name.ToUpper().StartsWith(sTag.Trim()) || pRow.Name.ToUpper().EndsWith(sTag.Trim()))
                     {
                         clanFound = true;
                         break;

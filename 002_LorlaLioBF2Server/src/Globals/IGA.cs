@@ -108,7 +108,7 @@ namespace LorlaLio.BF2.Server.Globals
                                         break;
                                     case "!s":
                                     case "!say":
-                                        RCON.Cmd.Say(GetSayWords(Command[1], Command));
+                                        if (Command.Length > 1) RCON.Cmd.Say(GetSayWords(Command[1], Command));
                                         break;
                                     case "!setnext":
                                     case "!change":
@@ -248,7 +248,7 @@ namespace LorlaLio.BF2.Server.Globals
                                     case "!w":
                                     case "!warn":
 
-                                        players = GetPlayers(Command[1]);
+                                        players = Command.Length > 1 ? GetPlayers(Command[1]) : new int[0];
 
                                         if (players != null)
                                         {
@@ -348,13 +348,13 @@ namespace LorlaLio.BF2.Server.Globals
                                                             break;
 
                                                         case "DAY":
-                                                            mmBanTime = "86400";
+                                                            mmBanTime = GetMaxBanTime("86400", UserName);
                                                             mmBanText = "DAY";
                                                             isTimedBan = true;
                                                             break;
 
                                                         case "WEEK":
-                                                            mmBanTime = "604800";
+                                                            mmBanTime = GetMaxBanTime("604800", UserName);
                                                             mmBanText = "WEEK";
                                                             isTimedBan = true;
                                                             break;
@@ -363,12 +363,17 @@ namespace LorlaLio.BF2.Server.Globals
                                                 if (isTimedBan)
                                                 {
                                                     string lastitem = Command[(Command.GetUpperBound(0))];
-                                                    ChatText = ChatText.Replace(lastitem, "");
+                                                    ChatText = ChatText.Substring(0, ChatText.LastIndexOf(lastitem));
                                                     ChatText = ChatText.Trim();
                                                     string tmpChatText1 = ChatText;
                                                     char[] chArray = new char[1];
                                                     chArray[0] = ' ';
                                                     Command = tmpChatText1.Split(chArray);
+                                                    if (Command.Length < 3)
+                                                    {
+                                                        RCON.Cmd.Say(string.Format("ERROR: Command {0} syntax {0} [.PlayerID or Player Name] [Reason] (Use '*' for multiples.)", Command[0].ToLower()));
+                                                        break;
+                                                    }
                                                 }
         
                                                 bool SaySent = false;
@@ -388,7 +393,11 @@ namespace LorlaLio.BF2.Server.Globals
                                                     Log.WriteLog("", UserName, logMsg);
                                                     string banReason = GetReason(Command[2], Command);
 
-                                                    if (!isTimedBan) mmBanTime = "perm";
+                                                    if (!isTimedBan)
+                                                    {
+                                                        mmBanTime = GetMaxBanTime("0", UserName);
+                                                        if (mmBanTime == "0") mmBanTime = "perm";
+                                                    }
 
                                                     RCON.Cmd.MMBanPlayerByKey(id, UserName, mmBanTime, banReason);
 
@@ -446,7 +455,7 @@ namespace LorlaLio.BF2.Server.Globals
                     return null;
                 }
 
-                if ((num < _dsPlayerList.PlayerList.Count) && (num >= 0))
+                if (_dsPlayerList.PlayerList.Select("PlayerID=" + num).Length > 0)
                 {
                     return new int[] { num };
                 }

@@ -40,16 +40,16 @@ namespace LorlaLio.BF2.Server.Globals
 
                 _dsLogs.Logs.AddLogsRow(_currentLogID, DateTime.Now, LogText, username, LogTypeID);
                 _dsLogs.AcceptChanges();
+
+                if (_fileOut == null)
+                {
+                    FileStream logFile = File.Open(string.Format("{0}bf2d_{1}_{2}_{3}.log", Util.Path.RootPath, DateTime.Now.Year, string.Format("{0:00}", DateTime.Now.Month), string.Format("{0:00}", DateTime.Now.Day)), FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                    _fileOut = new StreamWriter(logFile);
+                    _fileOut.AutoFlush = true;
+                }
             }
 
             string sTime = DateTime.Now.ToString();
-
-            if (_fileOut == null)
-            {
-                FileStream logFile = File.Open(string.Format("{0}bf2d_{1}_{2}_{3}.log", Util.Path.RootPath, DateTime.Now.Year, string.Format("{0:00}", DateTime.Now.Month), string.Format("{0:00}", DateTime.Now.Day)), FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
-                _fileOut = new StreamWriter(logFile);
-                _fileOut.AutoFlush = true;
-            }
 
             lock (_fileOut)
             {
@@ -57,6 +57,8 @@ namespace LorlaLio.BF2.Server.Globals
                 {
                     _lastWriteLogDate = DateTime.Now;
                     _fileOut.Close();
+                    FileStream logFile = File.Open(string.Format("{0}bf2d_{1}_{2}_{3}.log", Util.Path.RootPath, DateTime.Now.Year, string.Format("{0:00}", DateTime.Now.Month), string.Format("{0:00}", DateTime.Now.Day)), FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                    _fileOut = new StreamWriter(logFile);
 
                     DateTime oldDate = DateTime.Now.Subtract(new TimeSpan(30, 0, 0, 0));
                     string oldFile = string.Format("{0}bf2d_{1}_{2}_{3}.log", Util.Path.RootPath, oldDate.Year, string.Format("{0:00}", oldDate.Month), string.Format("{0:00}", oldDate.Day));
@@ -71,9 +73,6 @@ namespace LorlaLio.BF2.Server.Globals
                             WriteLog("","Could not delete log file because it was locked: "+oldFile);
                         }
                     }
-
-                    FileStream logFile = File.Open(string.Format("{0}bf2d_{1}_{2}_{3}.log", Util.Path.RootPath, DateTime.Now.Year, string.Format("{0:00}", DateTime.Now.Month), string.Format("{0:00}", DateTime.Now.Day)), FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
-                    _fileOut = new StreamWriter(logFile);
 
                     _fileOut.WriteLine("[{0}]\t{1}\tDate change detected, new log file started.", sTime, username);
                 }
@@ -122,13 +121,15 @@ namespace LorlaLio.BF2.Server.Globals
 
         static public dsdLog GetLogs()
         {
-            return _dsLogs;
+            lock (_dsLogs)
+                return (dsdLog)_dsLogs.Copy();
         }
 
         static public dsdLog GetLogsFrom(int LastLogID)
         {
             dsdLog dsLogs = new dsdLog();
-            dsLogs.Merge(_dsLogs.Logs.Select(string.Format("LogID > {0}", LastLogID)));
+            lock (_dsLogs)
+                dsLogs.Merge(_dsLogs.Logs.Select(string.Format("LogID > {0}", LastLogID)));
             return dsLogs;
         }
 

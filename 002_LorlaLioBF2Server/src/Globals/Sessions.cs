@@ -24,10 +24,11 @@ namespace LorlaLio.BF2.Server.Globals
 
 		static public void ReconnectRCONs()
 		{
-			foreach(Command cmd in _rcons.Values)
-			{ 
-				cmd.Connect(Settings.RCONIP, Settings.RCONPort, Settings.RCONPassword, 100);
-			}
+			lock(_rcons)
+				foreach(Command cmd in _rcons.Values)
+				{ 
+					cmd.Connect(Settings.RCONIP, Settings.RCONPort, Settings.RCONPassword, 100);
+				}
 		}
 
 		/// <summary>
@@ -151,7 +152,7 @@ namespace LorlaLio.BF2.Server.Globals
 					//disconnect and remove rcon instance
 					try
 					{
-						rc = (Command)_rcons[Token];
+						rc = (Command)_rcons[dr["Token"]];
 						_rcons.Remove(dr["Token"]);
 						rc.Disconnect();
 					}
@@ -239,13 +240,14 @@ namespace LorlaLio.BF2.Server.Globals
 				Thread.Sleep(_checkSeconds * 1000);
 
 				ArrayList arrTokens = new ArrayList();
-				foreach (dsdSessions.SessionsRow row in _dsSessions.Sessions)
-				{
-					if (row.UpdatedOn < DateTime.Now.Subtract(new TimeSpan(0,0,0,_timeoutSeconds,0)))
+				lock(_dsSessions)
+					foreach (dsdSessions.SessionsRow row in _dsSessions.Sessions)
 					{
-						arrTokens.Add(row.Token);
+						if (row.UpdatedOn < DateTime.Now.Subtract(new TimeSpan(0,0,0,_timeoutSeconds,0)))
+						{
+							arrTokens.Add(row.Token);
+						}
 					}
-				}
 
 				foreach (object obj in arrTokens)
 				{

@@ -563,7 +563,7 @@ namespace LorlaLio.BF2.Server.Globals
                         inputStr = drSettings.DaemonPort;
                     try
                     {
-                        Convert.ToInt16(inputStr);
+                        Convert.ToUInt16(inputStr);
                     }
                     catch
                     {
@@ -657,7 +657,7 @@ namespace LorlaLio.BF2.Server.Globals
                                 if (buffer.ToLower().StartsWith("mm_rcon.rconport"))
                                 {
                                     s = buffer.Split(' ');
-                                    tmpDs.Tables["ServerInfo"].Rows[0]["RCONPort"] = Convert.ToInt16(s[1]);
+                                    tmpDs.Tables["ServerInfo"].Rows[0]["RCONPort"] = Convert.ToUInt16(s[1]);
                                     Log.WriteLog("", "Successfully Imported R-Con Port from ModManager.con file to the default profile.");
                                 }
                                 else if (buffer.ToLower().StartsWith("mm_rcon.rconpassword"))
@@ -859,7 +859,7 @@ namespace LorlaLio.BF2.Server.Globals
                     MMConData.Append("mm_rcon.rconBasicPassword");
                 else if (s.ToLower().StartsWith("mm_tk_punish.announcepunishments"))
                     MMConData.Append("mm_tk_punish.announcePunishments " + ShowTKPunishAnnouncements);
-                else if (s.ToLower().StartsWith("mm_announcer.addJoinMessage \"Welcome to a ModManager enabled server!\""))
+                else if (s.ToLower().StartsWith("mm_announcer.addjoinmessage \"welcome to a modmanager enabled server!\""))
                     MMConData.Append("#mm_announcer.addJoinMessage \"Welcome to a ModManager enabled server!\"");
                 else
                     MMConData.Append(s);
@@ -1116,7 +1116,7 @@ namespace LorlaLio.BF2.Server.Globals
                             }
                         }
                         if (skip)
-                            ccbuff = ccbuff + line + "\r";
+                            ccbuff = ccbuff + s + "\r";
                     }
                     ccbuff = ccbuff.Replace("\r", "\r\n");
                     if (ccbuff.Length > 0)

@@ -23,7 +23,7 @@ namespace LorlaLio.BF2.Server.Globals
         /// <param name="ds"></param>
         public static void Merge(dsdUsers ds)
         {
-            lock (_dsUsers)
+            lock (typeof(Users))
             {
                 _dsUsers = ds;
             }
@@ -49,7 +49,7 @@ namespace LorlaLio.BF2.Server.Globals
         {
             if (File.Exists(Filename))
             {
-                lock (_dsUsers)
+                lock (typeof(Users))
                 {
                     try
                     {
@@ -96,7 +96,7 @@ namespace LorlaLio.BF2.Server.Globals
         /// <param name="Filename"></param>
         public static void CreateDefault(string Filename, string AdminPassword)
         {
-            lock (_dsUsers)
+            lock (typeof(Users))
             {
 
                 Log.WriteLog("", "");
@@ -159,7 +159,7 @@ namespace LorlaLio.BF2.Server.Globals
         public static void ChangePassword(string Username, string NewPassword)
         {
             DataRow dr = GetUserRow(Username);
-            lock (_dsUsers)
+            lock (typeof(Users))
             {
                 dr["Password"] = NewPassword;
                 _dsUsers.AcceptChanges();
