@@ -289,6 +289,8 @@ namespace LorlaLio.BF2.Server.AA
 				
 				if (Convert.ToInt32(WarnedRow["Warned"]) >= _warnsBeforeKick)
 				{
+					// The players now, for the hash and IP that the kick or ban logs
+					_dsPlayerList = LorlaLio.BF2.Server.Globals.RCON.Cmd.GetPlayerList();
 					// Check to see if we should ban instead
 					if (Convert.ToInt32(WarnedRow["Kicked"]) >= _kicksBeforeBan)
 					{
@@ -332,7 +334,7 @@ namespace LorlaLio.BF2.Server.AA
 		}
 		private static String GetPlayerHash(string Name)
 		{
-			_dsPlayerList = LorlaLio.BF2.Server.Globals.RCON.Cmd.GetPlayerList();
+			if (_dsPlayerList == null) _dsPlayerList = LorlaLio.BF2.Server.Globals.RCON.Cmd.GetPlayerList();
 			DataRow[] results = _dsPlayerList.PlayerList.Select(string.Format("Name='{0}'",Name.Replace("'","''"))); 
 			if (results.Length > 0) return results[0]["Hash"].ToString();
 			else return "";
