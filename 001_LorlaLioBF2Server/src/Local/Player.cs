@@ -94,8 +94,7 @@ namespace LorlaLio.BF2.Server.Local
 
 		public System.Data.DataSet GetBanListXMLFile(string Token)
 		{
-			System.Data.DataSet ds = null;
-			return ds;
+			return null;
 		}
 
 		public bool MMAddBan(string Token, string Hash, string Name, string IP, string byAdmin, string Reason, string ProfileID, string Period, string BanMethod)

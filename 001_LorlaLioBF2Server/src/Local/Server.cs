@@ -33,7 +33,7 @@ namespace LorlaLio.BF2.Server.Local {
 		}
 
 		public string GetWelcomeMessage(string Token) {
-			return _cmd.GetWelcomeMessage(); ;
+			return _cmd.GetWelcomeMessage();
 		}
 
 		public void SetGodModeStatus(string Token, bool GodModeOn) {

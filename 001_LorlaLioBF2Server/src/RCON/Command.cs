@@ -214,8 +214,7 @@ namespace LorlaLio.BF2.Server.RCON
 		/// </returns>
 		public string[] Check()
 		{
-			string[] ret = _rc.SendCommand("bf2cc check").TrimEnd().Split('\t');
-			return ret;
+			return _rc.SendCommand("bf2cc check").TrimEnd().Split('\t');
 		}
 
 		public dsdGameInfo GetGameInfo()
@@ -750,8 +749,7 @@ namespace LorlaLio.BF2.Server.RCON
 		/// <returns>As INT</returns>
 		public int GetCurrentMap()
 		{
-			int RetVal = Convert.ToInt32(_rc.SendCommand("exec admin.currentLevel"));
-			return RetVal;
+			return Convert.ToInt32(_rc.SendCommand("exec admin.currentLevel"));
 		}
 
 		/// <summary>
@@ -1111,7 +1109,7 @@ namespace LorlaLio.BF2.Server.RCON
 		}
 
 		/// <summary>
-		/// Sends BF2CC Command to Unpause a game server from CmdActivityLog.Pause.  This only works on servers that are paused BF2CC CmdActivityLog.Pause, not paused from gamelogic.pausetoggle.
+		/// Sends BF2CC Command to Unpause a game server from Command.Pause.  This only works on servers that are paused BF2CC Command.Pause, not paused from gamelogic.pausetoggle.
 		/// </summary>
 		public void Unpause()
 		{
@@ -1440,8 +1438,7 @@ namespace LorlaLio.BF2.Server.RCON
 		public string[] GetAdminList()
 		{
 			string RetVal = _rc.SendCommand("bf2cc getadminlist");
-			string[] retvals = RetVal.TrimEnd('\n').Split('\r');
-			return retvals;
+			return RetVal.TrimEnd('\n').Split('\r');
 		}
 		
 		/// <summary>

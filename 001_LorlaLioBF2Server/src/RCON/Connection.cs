@@ -328,7 +328,7 @@ namespace LorlaLio.BF2.Server.RCON
 				else
 					sb.Append((char) b);
 			}
-			return (string) sb.ToString();
+			return sb.ToString();
 		}
 		
 		public string ReadBlock()
@@ -347,7 +347,7 @@ namespace LorlaLio.BF2.Server.RCON
 					sb.Append((char) b);
 			}
 
-			return (string) sb.ToString();
+			return sb.ToString();
 		}
 
         public string ReadBlock(bool SingleBlock)
