@@ -14,8 +14,6 @@ namespace LorlaLio.BF2.Server.Globals
         private static dsdIGA _dsIGA = new dsdIGA();
         private static dsdPlayerList _dsPlayerList = null;
 
-
-        // Methods
         public static dsdIGA GetIGA()
         {
             return _dsIGA;
@@ -66,21 +64,17 @@ namespace LorlaLio.BF2.Server.Globals
                 ChatText = ChatText.Trim();
                 if (ChatText.StartsWith("!"))
                 {
-                    string tmpChatText = ChatText;
-                    char[] chArray1 = new char[1];
-                    chArray1[0] = ' ';
-                    string[] Command = tmpChatText.Split(chArray1);
+                    string[] Command = ChatText.Split(' ');
                     if (Command.Length != 0)
                     {
-                        string PlayerHash = RCON.Cmd.GetPlayerHash(PlayerID).TrimEnd(new char[0]);
+                        string PlayerHash = RCON.Cmd.GetPlayerHash(PlayerID).TrimEnd();
                         if (PlayerHash != "")
                         {
                             string UserName = Users.GetUsernameByHash(PlayerHash);
                             if (UserName != "")
                             {
                                 int[] players = null;
-                                string str2 = Command[0].ToLower();
-                                switch (str2)
+                                switch (Command[0].ToLower())
                                 {
                                     case "!ab":
                                         if (Command.Length == 1)
@@ -95,16 +89,16 @@ namespace LorlaLio.BF2.Server.Globals
                                         { RCON.Cmd.SetAutoBalanceTeam(false); RCON.Cmd.Say("AutoBalance = OFF"); }
                                         break;
                                     case "!help":
-                                        StringBuilder str3 = new StringBuilder();
+                                        StringBuilder aliases = new StringBuilder();
                                         foreach (dsdIGA.AliasesRow r in _dsIGA.Aliases)
                                         {
                                             
-                                            if (str3.Length > 0) str3.Append(", ");
-                                            str3.Append(r.Alias);
+                                            if (aliases.Length > 0) aliases.Append(", ");
+                                            aliases.Append(r.Alias);
                                         }
 
                                         RCON.Cmd.Say("COMMANDS: WARN = !w or !warn, KICK = !k or !kick, BAN = !b or !ban, CHANGE MAP = !change, SET NEXT Map = !setnext, SHOW NEXT MAP = !shownext RESTART MAP = !restart, AUTOBALANCE = !ab, PAUSE = !pause, SAY = !s or !say");
-                                        RCON.Cmd.Say("REASON SHORTCUTS: " + str3.ToString());
+                                        RCON.Cmd.Say("REASON SHORTCUTS: " + aliases.ToString());
                                         break;
                                     case "!s":
                                     case "!say":
@@ -120,7 +114,7 @@ namespace LorlaLio.BF2.Server.Globals
                                         }
                                         else if (Command.Length == 2)
                                         {
-                                            if (Command[1].TrimEnd(new char[0]) == "")
+                                            if (Command[1].TrimEnd() == "")
                                             {
                                                 RCON.Cmd.Say(string.Format("ERROR: Command {0} syntax {0} [Map Name] (Can be partial match)", Command[0].ToLower()));
                                                 break;
@@ -155,18 +149,18 @@ namespace LorlaLio.BF2.Server.Globals
 
                                             if (strMatch != "")
                                             {
-                                                RCON.Cmd.SetNextMap((int)Convert.ToInt16(Command[1]));
+                                                RCON.Cmd.SetNextMap(Convert.ToInt16(Command[1]));
                                                 if (Command[0].ToLower() == "!change")
                                                 {
-                                                    RCON.Cmd.Say(string.Format("**** Changing Map to: {0}", GetMapName(ds.RunningMaps.Rows[(int)Convert.ToInt16(Command[1])]["MapName"].ToString())));
-                                                    Log.WriteLog("", UserName, "Changed Map to: " + GetMapName(ds.RunningMaps.Rows[(int)Convert.ToInt16(Command[1])]["MapName"].ToString()));
+                                                    RCON.Cmd.Say(string.Format("**** Changing Map to: {0}", GetMapName(ds.RunningMaps.Rows[Convert.ToInt16(Command[1])]["MapName"].ToString())));
+                                                    Log.WriteLog("", UserName, "Changed Map to: " + GetMapName(ds.RunningMaps.Rows[Convert.ToInt16(Command[1])]["MapName"].ToString()));
                                                     System.Threading.Thread.Sleep(3000);
                                                     RCON.Cmd.RunNextLevel();
                                                 }
                                                 else
                                                 {
-                                                    Log.WriteLog("", UserName, "Set Next Map to: " + GetMapName(ds.RunningMaps.Rows[(int)Convert.ToInt16(Command[1])]["MapName"].ToString()), 6);
-                                                    RCON.Cmd.Say(string.Format("**** Next map set to changed to {0}", GetMapName(ds.RunningMaps.Rows[(int)Convert.ToInt16(Command[1])]["MapName"].ToString())));
+                                                    Log.WriteLog("", UserName, "Set Next Map to: " + GetMapName(ds.RunningMaps.Rows[Convert.ToInt16(Command[1])]["MapName"].ToString()), 6);
+                                                    RCON.Cmd.Say(string.Format("**** Next map set to changed to {0}", GetMapName(ds.RunningMaps.Rows[Convert.ToInt16(Command[1])]["MapName"].ToString())));
                                                 }
                                             }
                                             else
@@ -211,7 +205,7 @@ namespace LorlaLio.BF2.Server.Globals
                                         }
                                         else
                                         {
-                                            Log.WriteLog("", UserName, string.Format("Run Next Level", new object[0]));
+                                            Log.WriteLog("", UserName, "Run Next Level");
                                             RCON.Cmd.RunNextLevel();
                                             RCON.Cmd.Say("Running next map.");
                                         }
@@ -227,7 +221,7 @@ namespace LorlaLio.BF2.Server.Globals
                                         }
                                         catch
                                         {
-                                            RCON.Cmd.Say(string.Format("**** Next map in rotation is: UNKNOWN", new object[0]));
+                                            RCON.Cmd.Say("**** Next map in rotation is: UNKNOWN");
                                         }                                            
                                         break;
                                     
@@ -239,7 +233,7 @@ namespace LorlaLio.BF2.Server.Globals
                                         }
                                         else
                                         {
-                                            Log.WriteLog("", UserName, string.Format("Restart Map", new object[0]));
+                                            Log.WriteLog("", UserName, "Restart Map");
                                             RCON.Cmd.Say("Restarting current map.");
                                             RCON.Cmd.RestartMap();
                                         }
@@ -260,8 +254,7 @@ namespace LorlaLio.BF2.Server.Globals
                                             {
                                                 foreach (int id in players)
                                                 {
-                                                    int num3 = id;
-                                                    string playerInfo = GetPlayerName(num3);
+                                                    string playerInfo = GetPlayerName(id);
                                                     RCON.Cmd.Say(FormatReason(GetReason(Command[2], Command), playerInfo, "warn"));
                                                     Log.WriteLog("", UserName, FormatReason(GetReason(Command[2], Command), playerInfo, "warn"));
                                                 }
@@ -288,22 +281,21 @@ namespace LorlaLio.BF2.Server.Globals
                                                 bool SaySent = false;
                                                 foreach (int id in players)
                                                 {
-                                                    int num3 = id;
-                                                    string playerInfo = GetPlayerName(num3);
+                                                    string playerInfo = GetPlayerName(id);
                                                     if (!SaySent)
                                                     {
                                                         RCON.Cmd.Say(FormatReason(GetReason(Command[2], Command), playerInfo, "kick"));
-                                                        Thread.Sleep(0xddc);
+                                                        Thread.Sleep(3500);
                                                     }
                                                     Log.WriteLog("", UserName, FormatReason(GetReason(Command[2], Command), playerInfo, "kick"));
                                                     SaySent = true;
                                                     if (Settings.PunkBusterEnabled)
                                                     {
-                                                        RCON.Cmd.PBKickPlayer("", 0, GetReason(Command[2], Command), "", num3 + 1);
+                                                        RCON.Cmd.PBKickPlayer("", 0, GetReason(Command[2], Command), "", id + 1);
                                                     }
                                                     else
                                                     {
-                                                        RCON.Cmd.KickPlayerByID(num3);
+                                                        RCON.Cmd.KickPlayerByID(id);
                                                     }
                                                 }
                                             }
@@ -330,16 +322,16 @@ namespace LorlaLio.BF2.Server.Globals
                                                 string mmBanText = "PERM";
                                                 bool isTimedBan = false;
 
-                                                if (IsStringNumber(Command[(Command.GetUpperBound(0))]))
+                                                if (IsStringNumber(Command[Command.GetUpperBound(0)]))
                                                 {
-                                                    mmBanTime = Convert.ToString(Convert.ToInt32(Command[(Command.GetUpperBound(0))]) * 60);
+                                                    mmBanTime = Convert.ToString(Convert.ToInt32(Command[Command.GetUpperBound(0)]) * 60);
                                                     mmBanTime = GetMaxBanTime(mmBanTime, UserName);
-                                                    mmBanText = Command[(Command.GetUpperBound(0))].ToString() + " Minutes";
+                                                    mmBanText = Command[Command.GetUpperBound(0)] + " Minutes";
                                                     isTimedBan = true;
                                                 }
                                                 else
                                                 {
-                                                    switch (Command[(Command.GetUpperBound(0))].ToUpper())
+                                                    switch (Command[Command.GetUpperBound(0)].ToUpper())
                                                     {
                                                         case "ROUND":
                                                             mmBanTime = "round";
@@ -362,13 +354,10 @@ namespace LorlaLio.BF2.Server.Globals
                                                 }
                                                 if (isTimedBan)
                                                 {
-                                                    string lastitem = Command[(Command.GetUpperBound(0))];
+                                                    string lastitem = Command[Command.GetUpperBound(0)];
                                                     ChatText = ChatText.Substring(0, ChatText.LastIndexOf(lastitem));
                                                     ChatText = ChatText.Trim();
-                                                    string tmpChatText1 = ChatText;
-                                                    char[] chArray = new char[1];
-                                                    chArray[0] = ' ';
-                                                    Command = tmpChatText1.Split(chArray);
+                                                    Command = ChatText.Split(' ');
                                                     if (Command.Length < 3)
                                                     {
                                                         RCON.Cmd.Say(string.Format("ERROR: Command {0} syntax {0} [.PlayerID or Player Name] [Reason] (Use '*' for multiples.)", Command[0].ToLower()));
@@ -380,12 +369,11 @@ namespace LorlaLio.BF2.Server.Globals
 
                                                 foreach (int id in players)
                                                 {
-                                                    int num3 = id;
-                                                    string playerInfo = GetPlayerName(num3);
+                                                    string playerInfo = GetPlayerName(id);
                                                     if (!SaySent)
                                                     {
                                                         RCON.Cmd.Say(FormatReason(GetReason(Command[2], Command), playerInfo, "ban"));
-                                                        Thread.Sleep(0xddc);
+                                                        Thread.Sleep(3500);
                                                     }
                                                     SaySent = true;
                                                     string logMsg = FormatReason("BANNED: " + GetReason(Command[2], Command) + " [" + mmBanText + "]", playerInfo, "ban");
@@ -408,7 +396,7 @@ namespace LorlaLio.BF2.Server.Globals
 
                                     case "!pause":
 
-                                        Log.WriteLog("", UserName, string.Format("Paused the Game", new object[0]));
+                                        Log.WriteLog("", UserName, "Paused the Game");
 
                                         string srvMsg = "*** SERVER PAUSED *** The server will automatically UnPause in 3 minutes -or- an Admin will Unpause it.";
                                         RCON.Cmd.Say(srvMsg);
@@ -421,7 +409,7 @@ namespace LorlaLio.BF2.Server.Globals
 
                                     case "!unpause":
 
-                                        Log.WriteLog("", UserName, string.Format("Unpaused the Game", new object[0]));
+                                        Log.WriteLog("", UserName, "Unpaused the Game");
                                         RCON.Cmd.Unpause();
                                         Settings.StopUnPauseTimer();
 
@@ -441,13 +429,13 @@ namespace LorlaLio.BF2.Server.Globals
         private static int[] GetPlayers(string Filter)
         {
             _dsPlayerList = RCON.Cmd.GetPlayerList();
-            int num;
+            int id;
             if (Filter.StartsWith("."))
             {
                 Filter = Filter.Replace(".", "");
                 try
                 {
-                    num = Convert.ToInt32(Filter);
+                    id = Convert.ToInt32(Filter);
                 }
                 catch
                 {
@@ -455,9 +443,9 @@ namespace LorlaLio.BF2.Server.Globals
                     return null;
                 }
 
-                if (_dsPlayerList.PlayerList.Select("PlayerID=" + num).Length > 0)
+                if (_dsPlayerList.PlayerList.Select("PlayerID=" + id).Length > 0)
                 {
-                    return new int[] { num };
+                    return new int[] { id };
                 }
 
             }
@@ -475,7 +463,7 @@ namespace LorlaLio.BF2.Server.Globals
             {
                 foreach (dsdPlayerList.PlayerListRow row in _dsPlayerList.PlayerList)
                 {
-                    if (row.Name.ToUpper().IndexOf(Filter.ToUpper().Trim(new char[] { '*' })) > -1)
+                    if (row.Name.ToUpper().IndexOf(Filter.ToUpper().Trim('*')) > -1)
                     {
                         ar.Add(row.PlayerID);
                     }
@@ -485,7 +473,7 @@ namespace LorlaLio.BF2.Server.Globals
             {
                 foreach (dsdPlayerList.PlayerListRow row in _dsPlayerList.PlayerList)
                 {
-                    if (row.Name.ToUpper().StartsWith(Filter.ToUpper().Trim(new char[] { '*' })))
+                    if (row.Name.ToUpper().StartsWith(Filter.ToUpper().Trim('*')))
                     {
                         ar.Add(row.PlayerID);
                     }
@@ -495,7 +483,7 @@ namespace LorlaLio.BF2.Server.Globals
             {
                 foreach (dsdPlayerList.PlayerListRow row in _dsPlayerList.PlayerList)
                 {
-                    if (row.Name.ToUpper().EndsWith(Filter.ToUpper().Trim(new char[] { '*' })))
+                    if (row.Name.ToUpper().EndsWith(Filter.ToUpper().Trim('*')))
                     {
                         ar.Add(row.PlayerID);
                     }
@@ -557,8 +545,7 @@ namespace LorlaLio.BF2.Server.Globals
             if (Command.Length > 3)
             {
                 string Reason = "";
-                int num2 = Command.GetUpperBound(0);
-                for (int i = 2; i <= num2; i++)
+                for (int i = 2; i <= Command.GetUpperBound(0); i++)
                 {
                     Reason = Reason + Command[i] + " ";
                 }
@@ -585,11 +572,11 @@ namespace LorlaLio.BF2.Server.Globals
         {
             bool exists = false;
             string msg = Alias;
-            foreach (dsdIGA.AliasesRow Alises in _dsIGA.Aliases)
+            foreach (dsdIGA.AliasesRow r in _dsIGA.Aliases)
             {
-                if (Alises.Alias.ToUpper().StartsWith(Alias.ToUpper()))
+                if (r.Alias.ToUpper().StartsWith(Alias.ToUpper()))
                 {
-                    msg = Alises.Message;
+                    msg = r.Message;
                     exists = true;
                     break;
                 }
@@ -653,9 +640,9 @@ namespace LorlaLio.BF2.Server.Globals
 
         private static bool IsStringNumber(string str)
         {
-            foreach (char val1 in str)
+            foreach (char c in str)
             {
-                if (!char.IsNumber(val1))
+                if (!char.IsNumber(c))
                 {
                     return false;
                 }
@@ -666,7 +653,7 @@ namespace LorlaLio.BF2.Server.Globals
         private static string GetMapName(string name)
         {
             name = name.Replace("_", " ");
-            string[] parts = name.Split(new char[] { ' ' });
+            string[] parts = name.Split(' ');
             string final = "";
 
             foreach (string item in parts)
@@ -682,9 +669,9 @@ namespace LorlaLio.BF2.Server.Globals
         private static string GetMaxBanTime(string bantime, string username)
         {
             string MaxBanTime = "";
-            DataRow[] Propftellbar = Users.GetGroupProperties(username);
+            DataRow[] groupProperties = Users.GetGroupProperties(username);
 
-            foreach (dsdUsers.GroupPropertiesRow item in Propftellbar)
+            foreach (dsdUsers.GroupPropertiesRow item in groupProperties)
             {
                 if (item.PropName == "p_MaxBanTime")
                     MaxBanTime = Convert.ToString(Convert.ToInt32(item.PropValue.Trim()) * 60);
