@@ -31,9 +31,9 @@ namespace LorlaLio.BF2.Server.AA
         public void CheckSmartBalance(LorlaLio.BF2.Server.Data.dsdPlayerList dsPlayersList, LorlaLio.BF2.Server.Data.dsdServerSnap dsServerSnap)
         {
             //Determine if smart balance needs to run
-            int Team2 = dsServerSnap.ServerSnap[0].Team1Players;
-            int Team1 = dsServerSnap.ServerSnap[0].Team2Players;
-			int TeamDiff = Team2 - Team1;
+            int Team1 = dsServerSnap.ServerSnap[0].Team1Players;
+            int Team2 = dsServerSnap.ServerSnap[0].Team2Players;
+			int TeamDiff = Team1 - Team2;
 			int TeamMove = 2;
 
             //Team2 is more than Team1, Team2 player will be switched
