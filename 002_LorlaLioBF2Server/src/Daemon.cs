@@ -79,9 +79,8 @@ namespace LorlaLio.BF2.Server
          Util.Profile.DeleteAllProfiles();
 
          // Create and save new default profile
-         DataSet dsGameInfo=new DataSet();
-         dsGameInfo=Util.Profile.GenerateDefaultProfile(Settings.BF2ServerFolder + "mods" + Path.DirectorySeparatorChar + Settings.CurrentModName + Path.DirectorySeparatorChar + "settings" + Path.DirectorySeparatorChar);
-         Util.Profile.SaveProfile("default",dsGameInfo);
+         DataSet dsProfile=Util.Profile.GenerateDefaultProfile(Settings.BF2ServerFolder + "mods" + Path.DirectorySeparatorChar + Settings.CurrentModName + Path.DirectorySeparatorChar + "settings" + Path.DirectorySeparatorChar);
+         Util.Profile.SaveProfile("default",dsProfile);
 
          // Boot up with default profile
          Settings.StartupProfileName="default";

@@ -45,10 +45,10 @@ namespace LorlaLio.BF2.Server
 				else
 				{
 					// Start init
-					Thread aThread1 = new Thread(new ThreadStart(RunInit));
-					aThread1.IsBackground = true;
-					aThread1.Start();
-					aThread1.Join(2000);
+					Thread tInit = new Thread(new ThreadStart(RunInit));
+					tInit.IsBackground = true;
+					tInit.Start();
+					tInit.Join(2000);
 
 					while(!Settings.TerminateDaemon) {
 						Thread.Sleep(1000);
@@ -352,16 +352,14 @@ namespace LorlaLio.BF2.Server
 			 try {
 				if(Settings.IsWindows())
 				{
-					Assembly currentAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-					System.Diagnostics.Process currentProcess = System.Diagnostics.Process.GetCurrentProcess();
 					Assembly system = System.Reflection.Assembly.GetAssembly(typeof(RemotingConfiguration));
 						System.Type RemotingConfigHandler = system.GetType("System.Runtime.Remoting.RemotingConfigHandler");
 						System.Type CustomErrorsModes = system.GetType("System.Runtime.Remoting.CustomErrorsModes");
 
 					// Use the reflector to modify the remotingConfigHandler and enable exceptions.
-					FieldInfo field = RemotingConfigHandler.GetField("_errorMode", BindingFlags.NonPublic | BindingFlags.Static);
-					FieldInfo field2 = CustomErrorsModes.GetField("Off");
-					field.SetValue(null,(field2.GetValue(null)));
+					FieldInfo errorMode = RemotingConfigHandler.GetField("_errorMode", BindingFlags.NonPublic | BindingFlags.Static);
+					FieldInfo off = CustomErrorsModes.GetField("Off");
+					errorMode.SetValue(null,off.GetValue(null));
 				}
 			} catch(Exception eConfigRemote) {
 				PrintFE(eConfigRemote,"Setting remoting objects.");
@@ -587,7 +585,7 @@ namespace LorlaLio.BF2.Server
 			try {
 				if(File.Exists(LorlaLio.BF2.Server.Util.Path.RootPath + "bf2.pid")) {
 					StreamReader rdr = new StreamReader(LorlaLio.BF2.Server.Util.Path.RootPath + "bf2.pid");
-					Int32 processToKill = Convert.ToInt32(rdr.ReadLine().TrimEnd(new char[]{}));
+					Int32 processToKill = Convert.ToInt32(rdr.ReadLine().TrimEnd());
 					rdr.Close();
 					try {
 						System.Diagnostics.Process.GetProcessById(processToKill).Kill();
@@ -599,7 +597,7 @@ namespace LorlaLio.BF2.Server
 			try {
 				if(File.Exists(LorlaLio.BF2.Server.Util.Path.RootPath + "bf2ccd.pid")) {
 					StreamReader rdr = new StreamReader(LorlaLio.BF2.Server.Util.Path.RootPath + "bf2ccd.pid");
-					Int32 processToKill = Convert.ToInt32(rdr.ReadLine().TrimEnd(new char[]{}));
+					Int32 processToKill = Convert.ToInt32(rdr.ReadLine().TrimEnd());
 					rdr.Close();
 					try {
 						System.Diagnostics.Process.GetProcessById(processToKill).Kill();
@@ -650,8 +648,6 @@ namespace LorlaLio.BF2.Server
 
 			try {
 				while(true) {
-					int shouldUseSleepTime = threadSleepTime;
-
 					try {
 						string challenge = Settings.MasterServerSessionObj.GetChallengeHash(Settings.MasterServerUser);
 						string ourHashedPassword = Password.GeneratePasswordHash(challenge,Settings.MasterServerPassword);
@@ -661,7 +657,7 @@ namespace LorlaLio.BF2.Server
 
 					} catch(Exception e) {
 						Globals.Log.WriteLog("","Could not connect to the master server: " + e.Message);
-						Thread.Sleep(shouldUseSleepTime);
+						Thread.Sleep(threadSleepTime);
 						continue;
 					}
 
@@ -678,7 +674,7 @@ namespace LorlaLio.BF2.Server
 						} catch {}
 					}
 
-					Thread.Sleep(shouldUseSleepTime);
+					Thread.Sleep(threadSleepTime);
 				}
 			} catch(ThreadAbortException) {
 

@@ -106,8 +106,6 @@ namespace LorlaLio.BF2.Server
 			if (Player.Length == 0)
 				return;
 
-			dsdPlayerList.PlayerListRow pRow       = (dsdPlayerList.PlayerListRow)Player[0];
-
 			Sessions.CheckSession(Token, "r_Administrator", "r_Ban");
 
 			Globals.Log.WriteLog(Token, string.Format("Player Banned: {0}", PlayerID), 4);
@@ -155,8 +153,7 @@ namespace LorlaLio.BF2.Server
 
 		public string GetBanHistory(string Token)
 		{
-			string result = Sessions.GetUserCommand(Token).GetBanList();
-			return result;
+			return Sessions.GetUserCommand(Token).GetBanList();
 		}
 
 		public void SaveBanListXMLFile(string Token, System.Data.DataSet ds)
@@ -175,7 +172,7 @@ namespace LorlaLio.BF2.Server
 
 			ds.WriteXml(PATH);
 
-			Globals.Log.WriteLog(Token, string.Format("Ban List File Imported.", ""), 4);
+			Globals.Log.WriteLog(Token, "Ban List File Imported.", 4);
 
 			if (ProcessManager.IsRunning()) {
 				Globals.RCON.Cmd.ReloadBanlist();
@@ -207,7 +204,7 @@ namespace LorlaLio.BF2.Server
 
 			Sessions.CheckSession(Token, "r_Administrator", "r_ManageBanList");
 
-			Globals.Log.WriteLog(Token, string.Format("Ban List Cleared", ""), 4);
+			Globals.Log.WriteLog(Token, "Ban List Cleared", 4);
 
 			if (ProcessManager.IsRunning()) {
 				Sessions.GetUserCommand(Token).ClearBanList();

@@ -35,7 +35,7 @@ namespace LorlaLio.BF2.Server
 
 			Sessions.CheckSession(Token, "r_Administrator", "r_EditVOIPSettings");
 
-			Globals.Log.WriteLog(Token, string.Format("VOIP Settings Changed", ""));
+			Globals.Log.WriteLog(Token, "VOIP Settings Changed");
 
 			Sessions.GetUserCommand(Token).SetVOIPInfo(dsVOIPInfo);
 		}

@@ -50,9 +50,8 @@ namespace LorlaLio.BF2.Server.AA
                             }
                         }
                     }
-                    catch (IOException ioe)
+                    catch (IOException)
                     {
-                        string tmpError = ioe.Message;
                         Globals.Log.WriteIOExceptionLog("");
                     }
                     catch (Exception exc)

@@ -215,9 +215,8 @@ namespace LorlaLio.BF2.Server.AA
 					}
 				}
 				// We have had a crash dump for this server, lets see if we can't avoid future ones.
-				catch (System.IO.IOException e)
+				catch (System.IO.IOException)
 				{
-					string errortext = e.Message;
 					Globals.Log.WriteIOExceptionLog("");
 				}
 				catch (Exception e)

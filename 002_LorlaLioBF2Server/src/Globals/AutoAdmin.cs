@@ -43,7 +43,7 @@ namespace LorlaLio.BF2.Server.Globals
 		/// <param name="dsAutoAdmin">the dataset for the autoadmin</param>
 		static public void SetAutoAdmin(dsdAA dsAutoAdmin)
 		{
-			_dsAutoAdmin = (dsdAA)dsAutoAdmin;
+			_dsAutoAdmin = dsAutoAdmin;
 			WriteFile();
 		}
 

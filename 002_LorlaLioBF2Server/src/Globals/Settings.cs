@@ -579,25 +579,25 @@ namespace LorlaLio.BF2.Server.Globals
                 {
                     Log.WriteLog("", "");
                     Console.Write("Admin Password [Blank to skip]: ");
-                    string assemblyPass = Console.ReadLine();
+                    string password = Console.ReadLine();
 
-                    if (assemblyPass == "")
+                    if (password == "")
                     {
                         break;
                     }
                     else
                     {
                         Console.Write("Confirm Password: ");
-                        if (Console.ReadLine() != assemblyPass)
+                        if (Console.ReadLine() != password)
                         {
                             Log.WriteLog("", "Passwords do not match");
                             continue;
                         }
                         else
                         {
-                            string assemblyPwd = LorlaLio.BF2.Server.Util.Password.GenerateMD5Hash(assemblyPass);
+                            string passwordHash = LorlaLio.BF2.Server.Util.Password.GenerateMD5Hash(password);
                             dsdUsers dsUsers = Users.GetUsers();
-                            dsUsers.Tables["Users"].Select("Username='admin'")[0]["Password"] = assemblyPwd;
+                            dsUsers.Tables["Users"].Select("Username='admin'")[0]["Password"] = passwordHash;
                             dsUsers.AcceptChanges();
                             Users.Merge(dsUsers);
                         }
@@ -736,7 +736,7 @@ namespace LorlaLio.BF2.Server.Globals
                     ExecArgs += string.Format("+pbpath \"{0}\" ", AltPBFolder);
                 }
 
-                return ExecArgs.TrimEnd(new char[] { }) + " " + _dsDaemonInfo.DaemonInfo[0].GameExecArgs;
+                return ExecArgs.TrimEnd() + " " + _dsDaemonInfo.DaemonInfo[0].GameExecArgs;
             }
         }
         public static string BF2ServerFolder
@@ -888,7 +888,6 @@ namespace LorlaLio.BF2.Server.Globals
 
             // Settings
 
-            StreamWriter sw2;
             FileStream fs;
 
             if (AltServerSettingsFile == "")
@@ -1045,7 +1044,7 @@ namespace LorlaLio.BF2.Server.Globals
                 {
                     Log.WriteLog("", "Server is starting in NON RANKED based on the 'ranked' setting passed.");
                 }
-                else if (drGameInfo.ServerPassword.TrimEnd(new char[] { }) == "")
+                else if (drGameInfo.ServerPassword.TrimEnd() == "")
                 {
                     if (ProviderIdentifier != "" && ProviderRegion != "" && ProviderSlotType != "")
                     {

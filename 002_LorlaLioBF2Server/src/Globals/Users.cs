@@ -106,7 +106,7 @@ namespace LorlaLio.BF2.Server.Globals
                 _dsUsers.Groups.AddGroupsRow("Administrators");
                 CheckAdminRoles();
 
-                dsdUsers.UsersRow rAdminUser = _dsUsers.Users.AddUsersRow(
+                _dsUsers.Users.AddUsersRow(
                     "admin",
                     Password.GenerateMD5Hash(AdminPassword),
                     true,
@@ -124,29 +124,29 @@ namespace LorlaLio.BF2.Server.Globals
         public static void CheckAdminRoles()
         {
             dsdProperties dsProperties = Settings.GetAvailProperties();
-            DataRow[] rrAPr;
-            DataRow rAPr;
+            DataRow[] adminRows;
+            DataRow adminRow;
 
-            foreach (dsdProperties.PropertiesRow rPrp in dsProperties.Properties)
+            foreach (dsdProperties.PropertiesRow property in dsProperties.Properties)
             {
-                rrAPr = _dsUsers.GroupProperties.Select(String.Format("GroupName='Administrators' AND PropName='{0}'", rPrp.PropName.Replace("'", "''")));
-                if (rrAPr.Length > 0)
+                adminRows = _dsUsers.GroupProperties.Select(String.Format("GroupName='Administrators' AND PropName='{0}'", property.PropName.Replace("'", "''")));
+                if (adminRows.Length > 0)
                 {
-                    rAPr = rrAPr[0];
+                    adminRow = adminRows[0];
                 }
                 else
                 {
-                    rAPr = _dsUsers.GroupProperties.AddGroupPropertiesRow("Administrators", rPrp.PropName, "");
+                    adminRow = _dsUsers.GroupProperties.AddGroupPropertiesRow("Administrators", property.PropName, "");
                 }
 
-                if (rPrp.IsRole && 
-                    Convert.ToString(rAPr["PropValue"]) != "1")
+                if (property.IsRole && 
+                    Convert.ToString(adminRow["PropValue"]) != "1")
                 {
-                    rAPr["PropValue"] = "1";
+                    adminRow["PropValue"] = "1";
                 }
-                else if (rPrp.PropName == "p_MaxBanTime")
+                else if (property.PropName == "p_MaxBanTime")
                 {
-                    rAPr["PropValue"] = "0";
+                    adminRow["PropValue"] = "0";
                 }
             }
         }
